@@ -70,8 +70,8 @@ namespace solvotro
 			// A missing value converts to 0, and the MinimumSize and MaximumSize set in
 			// InitializeComponent clamp it. Width always ends at 660, and height ends between 300
 			// and 950.
-			this.Width = Convert.ToInt16(RK.GetValue("Form1_CurrSizeX"));
-			this.Height = Convert.ToInt16(RK.GetValue("Form1_CurrSizeY"));
+			this.Width = Math.Min(Math.Max(Convert.ToInt16(RK.GetValue("Form1_CurrSizeX")), MinimumSize.Width), MaximumSize.Width);
+			this.Height = Math.Min(Math.Max(Convert.ToInt16(RK.GetValue("Form1_CurrSizeY")), MinimumSize.Height), MaximumSize.Height);
 		}
 		#endregion
 
@@ -141,7 +141,7 @@ namespace solvotro
 				// Salgo No inserta ya existe el Registro.
 				return;
 			}
-			string SqlConex = @"Data Source=.\SQLEXPRESS;AttachDbFilename=|DataDirectory|\escandallo.mdf;Integrated Security=True;Connect Timeout=30;User Instance=True";
+			string SqlConex = Properties.Settings.Default.escandalloConnectionString;
 			string SqlParam = @"INSERT INTO Table1 (Producto,Medidas,Precio) VALUES (@Producto,@Medidas,@Precio)";
 			SqlConnection SqlConector = new SqlConnection();
 			SqlConector.ConnectionString = SqlConex;
@@ -188,7 +188,7 @@ namespace solvotro
 		void Update()
 		{
 			listView1.Items.Clear();			 
-			string SqlConex = @"Data Source=.\SQLEXPRESS;AttachDbFilename=|DataDirectory|\escandallo.mdf;Integrated Security=True;Connect Timeout=30;User Instance=True";
+			string SqlConex = Properties.Settings.Default.escandalloConnectionString;
 			string SqlParam = "SELECT * FROM Table1";
 			SqlDataAdapter Sql;
 			DataTable DT = new DataTable();
@@ -232,7 +232,7 @@ namespace solvotro
 		}
 		bool Existe(string g)
 		{
-			string SqlConex = @"Data Source=.\SQLEXPRESS;AttachDbFilename=|DataDirectory|\escandallo.mdf;Integrated Security=True;Connect Timeout=30;User Instance=True";
+			string SqlConex = Properties.Settings.Default.escandalloConnectionString;
 			string SqlParam = "SELECT * FROM Table1";
 			SqlDataAdapter Sql;
 			DataTable DT = new DataTable();
@@ -279,7 +279,7 @@ namespace solvotro
 			
 			// Vuelvo a Leer Los datos
 			string QSql = "SELECT * FROM Table1 WHERE Producto = @Producto";
-			string SqlConex = @"Data Source=.\SQLEXPRESS;AttachDbFilename=|DataDirectory|\escandallo.mdf;Integrated Security=True;Connect Timeout=30;User Instance=True";
+			string SqlConex = Properties.Settings.Default.escandalloConnectionString;
 			// SQL
 			SqlDataAdapter Sql;
 			DataTable DT = new DataTable();
@@ -350,7 +350,7 @@ namespace solvotro
 
 				string RIngrediente = DR.Rows[g]["Ingrediente"].ToString();
 				string CinUpdate = "UPDATE Table4 SET Ingrediente = @Nuevo  WHERE Ingrediente = @Ingrediente";
-				SqlConex = @"Data Source=.\SQLEXPRESS;AttachDbFilename=|DataDirectory|\escandallo.mdf;Integrated Security=True;Connect Timeout=30;User Instance=True";
+				SqlConex = Properties.Settings.Default.escandalloConnectionString;
 				SqlConnection SqlConector2 = new SqlConnection();
 				SqlConector2.ConnectionString = SqlConex;
 				SqlConector2.Open();
@@ -397,7 +397,7 @@ namespace solvotro
 			{MessageBox.Show("Seleccione un producto antes...");return;}
 
             // SQL QUERY
-            string SqlConex = @"Data Source=.\SQLEXPRESS;AttachDbFilename=|DataDirectory|\escandallo.mdf;Integrated Security=True;Connect Timeout=30;User Instance=True";
+            string SqlConex = Properties.Settings.Default.escandalloConnectionString;
             string sqlA = "SELECT * FROM Table4 WHERE Ingrediente = @Ingrediente";
             SqlDataAdapter SqlMapa;
             DataTable DR = new DataTable();
@@ -420,7 +420,7 @@ namespace solvotro
 				// User Pulso Si
 				// Delete
 				string DQSql = "DELETE FROM Table1 WHERE Producto = @Producto";
-				SqlConex = @"Data Source=.\SQLEXPRESS;AttachDbFilename=|DataDirectory|\escandallo.mdf;Integrated Security=True;Connect Timeout=30;User Instance=True";
+				SqlConex = Properties.Settings.Default.escandalloConnectionString;
 				SqlConnection SqlConector = new SqlConnection();
 				SqlConector.ConnectionString = SqlConex;
 				SqlConector.Open();
@@ -481,7 +481,7 @@ namespace solvotro
 			if (Producto != "%")
 			{SqlParam = "SELECT * FROM Table1 WHERE Producto LIKE @Producto";}
 			string RProducto, RMedidas, RPrecio;
-			string SqlConex = @"Data Source=.\SQLEXPRESS;AttachDbFilename=|DataDirectory|\escandallo.mdf;Integrated Security=True;Connect Timeout=30;User Instance=True";
+			string SqlConex = Properties.Settings.Default.escandalloConnectionString;
 			SqlDataAdapter Sql;
 			DataTable DT = new DataTable();
 			Sql = new SqlDataAdapter(SqlParam, SqlConex);
@@ -596,7 +596,7 @@ namespace solvotro
 				// Salgo No inserta ya existe el Registro.
 				return;
 			}
-			string SqlConex = @"Data Source=.\SQLEXPRESS;AttachDbFilename=|DataDirectory|\escandallo.mdf;Integrated Security=True;Connect Timeout=30;User Instance=True";
+			string SqlConex = Properties.Settings.Default.escandalloConnectionString;
 			string SqlParam = @"INSERT INTO Table1 (Producto,Medidas,Precio) VALUES (@Producto,@Medidas,@Precio)";
 			SqlConnection SqlConector = new SqlConnection();
 			SqlConector.ConnectionString = SqlConex;

@@ -257,9 +257,8 @@ namespace solvotro
 		
 		void CargarDatos()
 		{
-            // Each method builds this same connection string to the attached escandallo.mdf;
-            // change every copy together.
-            string str_conexion = "Data Source=.\\SQLEXPRESS;AttachDbFilename=|DataDirectory|\\escandallo.mdf;Integrated Security=True;Connect Timeout=30;User Instance=True";
+            // Each method reads the same connection setting, escandalloConnectionString.
+            string str_conexion = Properties.Settings.Default.escandalloConnectionString;
 			string str_sql=("SELECT * FROM Table3");
 			SqlDataAdapter da;
 			DataTable dt = new DataTable();
@@ -283,7 +282,7 @@ namespace solvotro
 			{
 				return;
 			}
-            string str_conexion = "Data Source=.\\SQLEXPRESS;AttachDbFilename=|DataDirectory|\\escandallo.mdf;Integrated Security=True;Connect Timeout=30;User Instance=True";
+            string str_conexion = Properties.Settings.Default.escandalloConnectionString;
 			string Insert = "INSERT INTO Table3 (Materiales) VALUES (@Materiales)";
 			SqlConnection cnn = new SqlConnection();
 			cnn.ConnectionString = str_conexion;
@@ -302,7 +301,7 @@ namespace solvotro
 		
 		bool Existe(string m)
 		{
-            string str_conexion = "Data Source=.\\SQLEXPRESS;AttachDbFilename=|DataDirectory|\\escandallo.mdf;Integrated Security=True;Connect Timeout=30;User Instance=True";
+            string str_conexion = Properties.Settings.Default.escandalloConnectionString;
 			string str_sql=("SELECT * FROM Table3");
 			
 			SqlDataAdapter da;
@@ -325,7 +324,7 @@ namespace solvotro
 		
 		void Borrar_Click(object sender, System.EventArgs e)
 		{
-            string str_conexion = "Data Source=.\\SQLEXPRESS;AttachDbFilename=|DataDirectory|\\escandallo.mdf;Integrated Security=True;Connect Timeout=30;User Instance=True";
+            string str_conexion = Properties.Settings.Default.escandalloConnectionString;
 			string str_sql=("SELECT * FROM Table3");
 			SqlDataAdapter da;
 			DataTable dt = new DataTable();
@@ -407,7 +406,7 @@ namespace solvotro
 		
 		void Modificar_Click(object sender, System.EventArgs e)
 		{ 
-            string str_conexion = "Data Source=.\\SQLEXPRESS;AttachDbFilename=|DataDirectory|\\escandallo.mdf;Integrated Security=True;Connect Timeout=30;User Instance=True";
+            string str_conexion = Properties.Settings.Default.escandalloConnectionString;
 			string str_sql=("SELECT * FROM Table3");
 			SqlDataAdapter da;
 			DataTable dt = new DataTable();
@@ -508,7 +507,7 @@ namespace solvotro
 			{
 				return;
 			}
-            string str_conexion = "Data Source=.\\SQLEXPRESS;AttachDbFilename=|DataDirectory|\\escandallo.mdf;Integrated Security=True;Connect Timeout=30;User Instance=True";
+            string str_conexion = Properties.Settings.Default.escandalloConnectionString;
 			string Insert = "INSERT INTO Table3 (Materiales) VALUES (@Materiales)";
 			SqlConnection cnn = new SqlConnection();
 			cnn.ConnectionString = str_conexion;

@@ -48,7 +48,7 @@ namespace solvotro
         {
             // Clearing first keeps a repeated Load from adding a second row to the list.
             listView1.Items.Clear();
-            string CadenaConexion = @"Data Source=.\SQLEXPRESS;AttachDbFilename=|DataDirectory|\escandallo.mdf;Integrated Security=True;Connect Timeout=30;User Instance=True";
+            string CadenaConexion = Properties.Settings.Default.escandalloConnectionString;
             string Consulta = "SELECT * FROM Table1 WHERE Producto = @Producto";
             SqlDataAdapter dataadapter;
             DataTable dt = new DataTable();

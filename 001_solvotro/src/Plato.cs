@@ -531,7 +531,7 @@ namespace solvotro
             }
             else if (!this.Existe(this.NombrePlato.Text))
             {
-                string connectionString = @"Data Source=.\SQLEXPRESS;AttachDbFilename=|DataDirectory|\escandallo.mdf;Integrated Security=True;Connect Timeout=30;User Instance=True";
+                string connectionString = Properties.Settings.Default.escandalloConnectionString;
                 string str2 = "INSERT INTO Table2 (Plato,Ingredientes,Tanto,Multiplicar,TantoValor,MultiplicarValor,Raciones,Material) VALUES (@Plato,@Ingredientes,@Tanto,@Multiplicar,@TantoValor,@MultiplicarValor,@Raciones,@Material)";
                 SqlConnection connection = new SqlConnection();
                 connection.ConnectionString = connectionString;
@@ -703,7 +703,7 @@ namespace solvotro
 
         private void CargarGenero()
         {
-            string text = @"Data Source=.\SQLEXPRESS;AttachDbFilename=|DataDirectory|\escandallo.mdf;Integrated Security=True;Connect Timeout=30;User Instance=True";
+            string text = Properties.Settings.Default.escandalloConnectionString;
             string selectCommand = "SELECT * FROM Table3 ";
             DataTable dataTable = new DataTable();
             SqlDataAdapter adapter = new SqlDataAdapter(selectCommand, text);
@@ -768,7 +768,7 @@ namespace solvotro
             }
             else if (!this.Existe(this.NombrePlato.Text))
             {
-                string connectionString = @"Data Source=.\SQLEXPRESS;AttachDbFilename=|DataDirectory|\escandallo.mdf;Integrated Security=True;Connect Timeout=30;User Instance=True";
+                string connectionString = Properties.Settings.Default.escandalloConnectionString;
                 string str2 = "INSERT INTO Table2 (Plato,Ingredientes,Tanto,Multiplicar,TantoValor,MultiplicarValor,Raciones,Material) VALUES (@Plato,@Ingredientes,@Tanto,@Multiplicar,@TantoValor,@MultiplicarValor,@Raciones,@Material)";
                 SqlConnection connection = new SqlConnection();
                 connection.ConnectionString = connectionString;
@@ -906,8 +906,8 @@ namespace solvotro
             currentUser = currentUser.CreateSubKey(@"Software\DalvaRix\Escandallo\Ventanas");
             // A missing value reads as 0; the form's MinimumSize then keeps the window at least
             // 650 by 500.
-            this.Width = Convert.ToInt16(currentUser.GetValue("Plato_CurrSizeX"));
-            this.Height = Convert.ToInt16(currentUser.GetValue("Plato_CurrSizeY"));
+            this.Width = Math.Min(Math.Max(Convert.ToInt16(currentUser.GetValue("Plato_CurrSizeX")), MinimumSize.Width), MaximumSize.Width);
+            this.Height = Math.Min(Math.Max(Convert.ToInt16(currentUser.GetValue("Plato_CurrSizeY")), MinimumSize.Height), MaximumSize.Height);
             this.panel1.AutoScroll = Convert.ToBoolean(currentUser.GetValue("Deslizar"));
             this.checkBox1.Checked = Convert.ToBoolean(currentUser.GetValue("Deslizar"));
             // A missing IVA value reads as 0. The value was stored as text and is parsed back as a
@@ -972,7 +972,7 @@ namespace solvotro
         /// </summary>
         private bool Existe(string g)
         {
-            string connectionString = @"Data Source=.\SQLEXPRESS;AttachDbFilename=|DataDirectory|\escandallo.mdf;Integrated Security=True;Connect Timeout=30;User Instance=True";
+            string connectionString = Properties.Settings.Default.escandalloConnectionString;
             string selectCommand = "SELECT * FROM Table2";
             DataTable dataTable = new DataTable();
             SqlDataAdapter adapter = new SqlDataAdapter(selectCommand, connectionString);

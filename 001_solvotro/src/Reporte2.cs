@@ -210,10 +210,8 @@ namespace solvotro
         private void Reporte2_Load(object sender, System.EventArgs e)
         {
             string SQL = "SELECT * FROM Table2 WHERE Plato = @Plato";
-            // User Instance attaches escandallo.mdf from |DataDirectory| as a per-user SQL Server
-            // Express instance, with a 30-second connect timeout.
-            string conn = "Data Source=.\\SQLEXPRESS;AttachDbFilename=|DataDirectory|\\escandallo.mdf;" +
-                "Integrated Security=True;Connect Timeout=30;User Instance=True";
+            // The connection comes from the escandalloConnectionString setting.
+            string conn = Properties.Settings.Default.escandalloConnectionString;
             SqlDataAdapter dataAdapter;
             DataTable tabla = new DataTable();
             dataAdapter = new SqlDataAdapter(SQL, conn);
@@ -344,8 +342,7 @@ namespace solvotro
         private void Reporte22_Load(object sender, System.EventArgs e)
         {
             string SQL4 = "SELECT * FROM Table2 WHERE Plato = @Plato";
-            string conn = "Data Source=.\\SQLEXPRESS;AttachDbFilename=|DataDirectory|\\escandallo.mdf;" +
-                "Integrated Security=True;Connect Timeout=30;User Instance=True";
+            string conn = Properties.Settings.Default.escandalloConnectionString;
             SqlDataAdapter dataAdapter = new SqlDataAdapter(SQL4, conn);
             dataAdapter.SelectCommand.Parameters.Add(new SqlParameter("@Plato", this.Productos));
             DataTable tabla = new DataTable();
@@ -452,8 +449,7 @@ namespace solvotro
         private void reportViewer1_Load4(object sender, System.EventArgs e)
         {
             string SQL4 = "SELECT * FROM Table2 WHERE Plato = @Plato";
-            string conn = "Data Source=.\\SQLEXPRESS;AttachDbFilename=|DataDirectory|\\escandallo.mdf;" +
-                "Integrated Security=True;Connect Timeout=30;User Instance=True";
+            string conn = Properties.Settings.Default.escandalloConnectionString;
             SqlDataAdapter dataAdapter = new SqlDataAdapter(SQL4, conn);
             dataAdapter.SelectCommand.Parameters.Add(new SqlParameter("@Plato", this.Productos));
             DataTable tabla = new DataTable();
@@ -588,8 +584,7 @@ namespace solvotro
             string SQL2 = "SELECT * FROM Table2 WHERE Plato = @Plato";
 
             
-            string conn = "Data Source=.\\SQLEXPRESS;AttachDbFilename=|DataDirectory|\\escandallo.mdf;" +
-                "Integrated Security=True;Connect Timeout=30;User Instance=True";
+            string conn = Properties.Settings.Default.escandalloConnectionString;
             SqlDataAdapter dataAdapter2;
             DataTable tabla2 = new DataTable();
             dataAdapter2 = new SqlDataAdapter(SQL2, conn);
