@@ -64,7 +64,10 @@ namespace Escandallo.Tests
 	public abstract class Prueba
 	{
 		internal const string Conexion = "Data Source=127.0.0.1,14330;User ID=pruebas;Password=pruebas";
-		protected static readonly RegistryKey Ventanas = Registry.CurrentUser.CreateSubKey(@"Software\DalvaRix\Escandallo\Ventanas");
+		protected static RegistryKey Ventanas
+		{
+			get { return Registry.CurrentUser.CreateSubKey(@"Software\DalvaRix\Escandallo\Ventanas"); }
+		}
 
 		protected Prueba()
 		{
@@ -94,6 +97,12 @@ namespace Escandallo.Tests
 		protected static void Pulsar(object ventana, string boton)
 		{
 			Campo<Button>(ventana, boton).PerformClick();
+		}
+
+		/// <summary>A click on a control that has no PerformClick.</summary>
+		protected static void Clic(Control control)
+		{
+			typeof(Control).GetMethod("OnClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(control, new object[] { EventArgs.Empty });
 		}
 
 		/// <summary>A key typed into a control: its KeyPress goes through the control's own rules and on to the handlers.</summary>
@@ -144,6 +153,12 @@ namespace Escandallo.Tests
 			try
 			{
 				accion();
+				// A window shown without a modal loop is taken while events are pumped.
+				for (int i = 0; i < 20 && vistas.Count < respuestas.Length; i++)
+				{
+					Application.DoEvents();
+					Thread.Sleep(50);
+				}
 			}
 			finally
 			{
