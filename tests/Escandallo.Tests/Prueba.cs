@@ -144,10 +144,9 @@ namespace Escandallo.Tests
 				atendidas.Add(ventana);
 				vistas.Add(Texto(ventana));
 				// A window that no answer expects is closed, so the test fails instead of hanging.
-				if (n < respuestas.Length)
-					respuestas[n++](ventana);
-				else
-					ventana.Close();
+				// The answer runs after the tick, so that a window which it opens is answered too.
+				Action<Form> respuesta = n < respuestas.Length ? respuestas[n++] : Cerrar;
+				ventana.BeginInvoke((Action)(() => respuesta(ventana)));
 			};
 			reloj.Start();
 			try
