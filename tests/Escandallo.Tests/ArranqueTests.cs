@@ -40,5 +40,29 @@ namespace Escandallo.Tests
 			Assert.Equal(400, alto);
 			Assert.Equal(500, (int)Ventanas.GetValue("Form1_CurrSizeY"));
 		}
+	
+		[Fact]
+		public void LasOrdenesAbrenGruposPlatoYReceta()
+		{
+			Bd("INSERT INTO Table3 (Materiales) VALUES ('Carnes'), ('Postres')");
+			Bd("INSERT INTO Table2 (Plato,Ingredientes) VALUES ('Tarta','500*Gramo/s*Harina\n3*Unidad*Huevos\n')");
+			Bd("INSERT INTO Table5 (Id,Elaboracion,Primavera,Verano,Otoño,Invierno) SELECT Id,'Mezclar y hornear',1,0,1,0 FROM Table2");
+			Assert.Equal("Grupos de Productos", Responder(() => Main("grupos"), Cerrar)[0]);
+			string grupo = null;
+			Responder(() => Main("plato", "Postres"), f =>
+			{
+				grupo = Campo<ComboBox>(f, "TipodePlato").Text;
+				f.Close();
+			});
+			Assert.Equal("Postres", grupo);
+			string receta = null;
+			Responder(() => Main("receta", "Tarta"), f =>
+			{
+				receta = Campo<Control>(f, "reportViewer1").Controls[0].Text;
+				f.Close();
+			});
+			Assert.Contains("[solvotro_ChannelInfo2]", receta);
+			Assert.Contains("Elaboracion: Mezclar y hornear\r\nIngredientes: 500 Gramo/s Harina\n3 Unidad Huevos\n\r\nTemporadas:  Primavera \n Otoño \n", receta);
+		}
 	}
 }
