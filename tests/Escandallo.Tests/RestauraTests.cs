@@ -1,6 +1,7 @@
 using System.Diagnostics;
 using System.IO;
 using System.Threading;
+using Microsoft.Win32;
 using Xunit;
 
 namespace Escandallo.Tests
@@ -37,6 +38,14 @@ namespace Escandallo.Tests
 			}
 		}
 
+		/// <summary>Flushed at once, so that Restaura, another process, reads it.</summary>
+		static void Backup(string nombre)
+		{
+			RegistryKey ventanas = Ventanas;
+			ventanas.SetValue("NombreBackup", nombre);
+			ventanas.Flush();
+		}
+
 		string Leer(string nombre)
 		{
 			return File.ReadAllText(Path.Combine(carpeta, nombre));
@@ -45,7 +54,7 @@ namespace Escandallo.Tests
 		[Fact]
 		public void GuardaCopiasRestauraElBackupYArrancaElPrograma()
 		{
-			Ventanas.SetValue("NombreBackup", "copia");
+			Backup("copia");
 			Assert.Contains("Finalizado....", Restaurar(0));
 			Assert.Equal("actual|log actual|copia|log copia", Leer("escandallo.bak") + "|" + Leer("escandallo_log.bak") + "|" + Leer("escandallo.mdf") + "|" + Leer("escandallo_log.ldf"));
 			for (int i = 0; i < 50 && !File.Exists(Path.Combine(carpeta, "arrancado")); i++)
@@ -56,7 +65,7 @@ namespace Escandallo.Tests
 		[Fact]
 		public void SinBackupOSinElProgramaLoDiceYSaleConUno()
 		{
-			Ventanas.SetValue("NombreBackup", "otra");
+			Backup("otra");
 			Assert.Contains("Error al restaurar los archivos...", Restaurar(1));
 			File.Delete(Path.Combine(carpeta, "SOLVOTRO.EXE"));
 			Assert.Contains("Applicación inseparable de Escandallo de cocina", Restaurar(1));
