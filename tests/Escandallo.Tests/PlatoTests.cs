@@ -17,6 +17,7 @@ namespace Escandallo.Tests
 			Bd("INSERT INTO Table3 (Materiales) VALUES ('Carnes'), ('Postres')");
 			Ventanas.SetValue("IVA", 10);
 			Ventanas.SetValue("AplicarIva", false);
+			Ventanas.SetValue("Deslizar", false);
 			ventana = new Plato("Postres");
 			ventana.Show();
 		}
@@ -71,6 +72,12 @@ namespace Escandallo.Tests
 			Campo<NumericUpDown>(ventana, "TantoporCiento").Value = 50;
 			Assert.Equal("1.65 €", Caja("PrecioScandallo"));
 			Assert.Equal("0.50 €", Caja("Beneficio"));
+
+			Campo<ListView>(ventana, "listView1").SelectedItems.Clear();
+			Campo<ListView>(ventana, "listView1").Items[1].Selected = true;
+			Pulsar(ventana, "glassButton1");
+			Assert.Equal(new[] { "500|Gramo/s|Harina|0.40 €" }, Filas(Campo<ListView>(ventana, "listView1")));
+			Assert.Equal("0.40 €", Caja("PrecioBruto"));
 		}
 
 		[Fact]
@@ -105,8 +112,11 @@ namespace Escandallo.Tests
 		}
 
 		[Fact]
-		public void VolverSinGuardarPreguntaSiHayDatos()
+		public void VolverSinGuardarPreguntaSiHayDatosYGuardaLosAjustes()
 		{
+			Campo<NumericUpDown>(ventana, "CambiaIva").Value = 21;
+			Clic(Campo<CheckBox>(ventana, "checkBox1"));
+			Assert.True(Campo<Panel>(ventana, "panel1").AutoScroll);
 			Campo<TextBox>(ventana, "NombrePlato").Text = "Tarta";
 			Responder(() => Pulsar(ventana, "Volcer"), Contestar(DialogResult.No));
 			Assert.True(ventana.Visible);
@@ -114,6 +124,7 @@ namespace Escandallo.Tests
 			Assert.Equal("Hay Datos introducidos nuevos..\nQuiere salir sin Guardar ?...", vistas[0]);
 			Assert.False(ventana.Visible);
 			Assert.Equal(0, Bd("SELECT * FROM Table2").Rows.Count);
+			Assert.Equal("21|True", Ventanas.GetValue("IVA") + "|" + Ventanas.GetValue("Deslizar"));
 		}
 
 		[Fact]
