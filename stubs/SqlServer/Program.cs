@@ -34,7 +34,15 @@ namespace SqlServer
                 Crear(args[1]);
             int puerto = args.Length > 2 ? int.Parse(args[2]) : 1433;
             TcpListener escucha = new TcpListener(IPAddress.Loopback, puerto);
-            escucha.Start();
+            try
+            {
+                escucha.Start();
+            }
+            catch (SocketException e)
+            {
+                Console.Error.WriteLine("No se puede escuchar en 127.0.0.1," + puerto + ": " + e.Message);
+                return 1;
+            }
             Console.WriteLine("SQL Server (SQLite) en 127.0.0.1," + puerto + ": " + Base);
             while (true)
             {
