@@ -65,13 +65,15 @@ namespace SqlServer
 
         /// <summary>
         /// No pooling: each session opens the file anew, so a database that Restaura copied in is
-        /// the one that the next session reads.
+        /// the one that the next session reads. The schema's NOCASE collation ignores the case of
+        /// every letter, not only of ASCII ones, as SQL Server's default collation does.
         /// </summary>
         internal static SqliteConnection Abrir()
         {
             SqliteConnectionStringBuilder cadena = new SqliteConnectionStringBuilder { DataSource = Base, Pooling = false };
             SqliteConnection cn = new SqliteConnection(cadena.ToString());
             cn.Open();
+            cn.CreateCollation("NOCASE", (a, b) => string.Compare(a, b, StringComparison.OrdinalIgnoreCase));
             return cn;
         }
     }
