@@ -63,12 +63,20 @@ namespace Escandallo.Tests
 		}
 
 		[Fact]
-		public void SinBackupOSinElProgramaLoDiceYSaleConUno()
+		public void SinElProgramaSaleConUnoSinTocarNada()
+		{
+			Backup("copia");
+			File.Delete(Path.Combine(carpeta, "SOLVOTRO.EXE"));
+			Assert.Contains("Applicación inseparable de Escandallo de cocina", Restaurar(1));
+			Assert.Equal("actual|log actual", Leer("escandallo.mdf") + "|" + Leer("escandallo_log.ldf"));
+			Assert.False(File.Exists(Path.Combine(carpeta, "escandallo.bak")));
+		}
+
+		[Fact]
+		public void SinLosArchivosDelBackupLoDiceYSaleConUno()
 		{
 			Backup("otra");
 			Assert.Contains("Error al restaurar los archivos...", Restaurar(1));
-			File.Delete(Path.Combine(carpeta, "SOLVOTRO.EXE"));
-			Assert.Contains("Applicación inseparable de Escandallo de cocina", Restaurar(1));
 		}
 	}
 }
