@@ -1,6 +1,5 @@
 using System;
 using System.Data;
-using System.Data.SqlClient;
 using System.Windows.Forms;
 
 namespace solvotro
@@ -117,8 +116,7 @@ namespace solvotro
 		void CargarProductos()
 		{
 			DataTable dt = new DataTable();
-			SqlDataAdapter da = new SqlDataAdapter("SELECT * FROM Table1", Properties.Settings.Default.escandalloConnectionString);
-			da.Fill(dt);
+			new escandalloDataSet1TableAdapters.Table1TableAdapter().Fill(dt);
 			foreach (DataRow fila in dt.Rows)
 			{
 				string precio = Convert.ToDecimal(fila["Precio"]).ToString("0.00");
