@@ -857,6 +857,8 @@ namespace solvotro
                     if (this.listView1.Items[i].Selected)
                     {
                         player.Play();
+                        string linea = this.listView1.Items[i].SubItems[0].Text + "*" + this.listView1.Items[i].SubItems[1].Text + "*" + this.listView1.Items[i].SubItems[2].Text + "\n";
+                        this.IngredientesBox = this.IngredientesBox.Remove(("\n" + this.IngredientesBox).IndexOf("\n" + linea), linea.Length);
                         this.listView1.Items.RemoveAt(i);
                         this.listView1.Update();
                         break;

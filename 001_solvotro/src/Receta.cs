@@ -133,7 +133,7 @@ namespace solvotro
 			cnn.Open();
 			SqlCommand objCMD = new SqlCommand(Insert, cnn);
 			objCMD.Parameters.Add(new SqlParameter("@Id", Id));
-			objCMD.Parameters.Add(new SqlParameter("@Elaboracion", Elaboracion.Text));
+			objCMD.Parameters.Add(new SqlParameter("@Elaboracion", Elaboracion.Rtf));
 			objCMD.Parameters.Add(new SqlParameter("@Primavera", Primavera.Checked));
 			objCMD.Parameters.Add(new SqlParameter("@Verano", Verano.Checked));
 			objCMD.Parameters.Add(new SqlParameter("@Otono", Otono.Checked));

@@ -83,9 +83,12 @@ namespace Escandallo.Tests
 		[Fact]
 		public void GuardaElPlatoYUnaFilaPorIngrediente()
 		{
+			Anadir("Harina", "1", "Kilo/s");
 			Ingredientes();
 			Campo<NumericUpDown>(ventana, "Multiplica").Value = 3;
 			Campo<NumericUpDown>(ventana, "TotalRacione").Value = 2;
+			Campo<ListView>(ventana, "listView1").Items[0].Selected = true;
+			Pulsar(ventana, "glassButton1");
 			Pulsar(ventana, "Guardar");
 			Assert.False(ventana.Visible);
 			var plato = Bd("SELECT * FROM Table2").Rows.Cast<System.Data.DataRow>().Single();
@@ -101,14 +104,19 @@ namespace Escandallo.Tests
 			Ingredientes();
 			Responder(() => Pulsar(ventana, "button2"), receta =>
 			{
-				Campo<RichTextBox>(receta, "Elaboracion").Text = "Mezclar y hornear";
+				Campo<RichTextBox>(receta, "Elaboracion").Text = "Batir los huevos.\nHornear 30 minutos.";
 				Campo<CheckBox>(receta, "Primavera").Checked = true;
 				Campo<CheckBox>(receta, "Otono").Checked = true;
 				Pulsar(receta, "Guardar");
 			});
 			object id = Bd("SELECT Id FROM Table2 WHERE Plato = 'Tarta'").Rows[0][0];
-			Assert.Equal(id + "|Mezclar y hornear|True|False|True|False", string.Join("|", Bd("SELECT * FROM Table5").Rows[0].ItemArray));
+			Assert.Equal(id + "|True|False|True|False", string.Join("|", Bd("SELECT Id,Primavera,Verano,Otoño,Invierno FROM Table5").Rows[0].ItemArray));
 			Assert.Equal(2, Bd("SELECT * FROM Table4").Rows.Count);
+			using (Reporte2 reporte = new Reporte2("Tarta"))
+			{
+				reporte.Show();
+				Assert.StartsWith("Batir los huevos.\nHornear 30 minutos.", ((ChannelInfo2)Campo<BindingSource>(reporte, "ChannelInfo2BindingSource").DataSource).Elaboracion);
+			}
 		}
 
 		[Fact]
