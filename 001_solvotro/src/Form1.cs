@@ -55,6 +55,7 @@ namespace solvotro
 				label5.Text = Moneda;    // Valor por defecto del sistema si no es encuentra en el registro lo siguiente.
 			}
 			#endregion
+			RK.Close();
 		}
 		void GuardaVentana()
 		{
@@ -62,6 +63,7 @@ namespace solvotro
 			RK = RK.CreateSubKey("Software\\DalvaRix\\Escandallo\\Ventanas");
 			RK.SetValue("Form1_CurrSizeX", this.Width);
 			RK.SetValue("Form1_CurrSizeY", this.Height);
+			RK.Close();
 		}
 		void LeerVentana()
 		{
@@ -72,6 +74,7 @@ namespace solvotro
 			// and 950.
 			this.Width = Math.Min(Math.Max(Convert.ToInt16(RK.GetValue("Form1_CurrSizeX")), MinimumSize.Width), MaximumSize.Width);
 			this.Height = Math.Min(Math.Max(Convert.ToInt16(RK.GetValue("Form1_CurrSizeY")), MinimumSize.Height), MaximumSize.Height);
+			RK.Close();
 		}
 		#endregion
 
@@ -121,26 +124,25 @@ namespace solvotro
 			Precio = Convert.ToDecimal(CoinCode);
 			decimal VCantidad = Convert.ToDecimal(Cantidad.Text);
 			decimal FinalPrecio = 0;
-			// A quantity of 0 counts as 1, so the price is stored unchanged. Quantities of 1 or
-			// more divide: 6 for 3 units gives 2.00. Quantities below 1 multiply: 4 for 0.5 gives
-			// 2.00.
+			// A quantity of 0 counts as 1, so the price is stored unchanged. Every other quantity
+			// divides: 6 for 3 units gives 2.00, and 4 for 0.5 gives 8.00.
 			if (VCantidad == 0)
 			{VCantidad = 1;}
-			// Comprueba si cantidad es inferior a uno si lo es lo multiplica sino divide.
+			// Divide el precio por la cantidad, sea inferior a uno o no.
 			if (VCantidad < 1)
-			{FinalPrecio = Precio * VCantidad;}
+			{FinalPrecio = Precio / VCantidad;}
 			else
 			{FinalPrecio = Precio / VCantidad;}
-			// The field is overwritten before the duplicate check, so on a duplicate it is left
-			// showing the normalised price.
-			PrecioText.Text = FinalPrecio.ToString("0.00" + Moneda, System.Globalization.CultureInfo.InvariantCulture);
 			decimal VFinalPrecio = FinalPrecio;
-			// The untrimmed text is compared with names that are stored trimmed.
-			if (Existe(ProductoText.Text) == true)
+			// The name is compared trimmed, as it is stored.
+			if (Existe(ProductoText.Text.Trim()) == true)
 			{
 				// Salgo No inserta ya existe el Registro.
 				return;
 			}
+			// The field is overwritten only after the duplicate check, so a rejected name leaves
+			// the typed price, which can be sent again once the name is corrected.
+			PrecioText.Text = FinalPrecio.ToString("0.00" + Moneda, System.Globalization.CultureInfo.InvariantCulture);
 			string SqlConex = Properties.Settings.Default.escandalloConnectionString;
 			string SqlParam = @"INSERT INTO Table1 (Producto,Medidas,Precio) VALUES (@Producto,@Medidas,@Precio)";
 			SqlConnection SqlConector = new SqlConnection();
@@ -307,6 +309,8 @@ namespace solvotro
 			if (cm.Anulado == true) { this.Focus(); return;}
 
 			string TProducto = cm.TProducto.Trim();
+			// A new name that another product already has is refused, and nothing is written.
+			if (string.Compare(TProducto, Producto, true) != 0 && Existe(TProducto)) { this.Focus(); return;}
 			string TMedidas = cm.TMedidas;
 			string TPrecio = cm.TPrecio;
 			Decimal NTPrecio = Convert.ToDecimal(TPrecio);
@@ -314,22 +318,28 @@ namespace solvotro
 			NTPrecio = Convert.ToDecimal(FormatoPrecio);
 			Double coin = Convert.ToDouble(FormatoPrecio);
 			// The old row is deleted before the new one is inserted, so an edit that keeps the
-			// same name leaves one row, not two. The two commands share no transaction, so if the
-			// insert throws, the ingredient stays deleted.
+			// same name leaves one row, not two. The two commands share one transaction, so if the
+			// insert throws, the delete is rolled back and the ingredient stays as it was.
 			string DQSql = "DELETE FROM Table1 WHERE Producto = @Producto";
 			string Guardar = @"INSERT INTO Table1 (Producto,Medidas,Precio) VALUES (@Producto,@Medidas,@Precio)";
 			SqlConnection SqlConector = new SqlConnection();
 			SqlConector.ConnectionString = SqlConex;
 			SqlConector.Open();
-			SqlCommand GuardarSql = new SqlCommand(Guardar, SqlConector);
-			SqlCommand OrdenSql = new SqlCommand(DQSql, SqlConector);
-			OrdenSql.Parameters.Add(new SqlParameter("@Producto", Producto));
-			OrdenSql.ExecuteNonQuery();
-			GuardarSql.Parameters.Add(new SqlParameter("@Producto", TProducto));
-			GuardarSql.Parameters.Add(new SqlParameter("@Medidas", TMedidas));
-			GuardarSql.Parameters.Add(new SqlParameter("@Precio", NTPrecio));
-			GuardarSql.ExecuteNonQuery();
-			SqlConector.Close();
+			SqlTransaction Transaccion = SqlConector.BeginTransaction();
+			SqlCommand GuardarSql = new SqlCommand(Guardar, SqlConector, Transaccion);
+			SqlCommand OrdenSql = new SqlCommand(DQSql, SqlConector, Transaccion);
+			try
+			{
+				OrdenSql.Parameters.Add(new SqlParameter("@Producto", Producto));
+				OrdenSql.ExecuteNonQuery();
+				GuardarSql.Parameters.Add(new SqlParameter("@Producto", TProducto));
+				GuardarSql.Parameters.Add(new SqlParameter("@Medidas", TMedidas));
+				GuardarSql.Parameters.Add(new SqlParameter("@Precio", NTPrecio));
+				GuardarSql.ExecuteNonQuery();
+				Transaccion.Commit();
+			}
+			catch { Transaccion.Rollback(); throw; }
+			finally { SqlConector.Close(); }
 			#endregion
 
 			#region Visualizar cuales ingredientes de la Lista estas usando
@@ -358,6 +368,7 @@ namespace solvotro
 				GuardarSql2.Parameters.Add(new SqlParameter("@Nuevo", TProducto));
 				GuardarSql2.Parameters.Add(new SqlParameter("@Ingrediente", Producto));
 				GuardarSql2.ExecuteNonQuery();
+				SqlConector2.Close();
 			}
 
 
@@ -582,20 +593,20 @@ namespace solvotro
 			decimal FinalPrecio = 0;
 			if (VCantidad == 0)
 			{VCantidad = 1;}
-			// Comprueba si cantidad es inferior a uno si lo es lo multiplica sino divide.
+			// Divide el precio por la cantidad, sea inferior a uno o no.
 			if (VCantidad < 1)
 			{
-				FinalPrecio = Precio * VCantidad;
+				FinalPrecio = Precio / VCantidad;
 			}
 			else
 			{ FinalPrecio = Precio / VCantidad;}
-			PrecioText.Text = FinalPrecio.ToString("0.00"+Moneda, System.Globalization.CultureInfo.InvariantCulture);
 			decimal VFinalPrecio = FinalPrecio;
-			if (Existe(ProductoText.Text) == true)
+			if (Existe(ProductoText.Text.Trim()) == true)
 			{
 				// Salgo No inserta ya existe el Registro.
 				return;
 			}
+			PrecioText.Text = FinalPrecio.ToString("0.00"+Moneda, System.Globalization.CultureInfo.InvariantCulture);
 			string SqlConex = Properties.Settings.Default.escandalloConnectionString;
 			string SqlParam = @"INSERT INTO Table1 (Producto,Medidas,Precio) VALUES (@Producto,@Medidas,@Precio)";
 			SqlConnection SqlConector = new SqlConnection();

@@ -289,8 +289,8 @@ namespace solvotro
 			cnn.Open();
 	        SqlCommand objCMD = new SqlCommand(Insert, cnn);
 			objCMD.Parameters.Add(new SqlParameter("@Materiales", NombreGrupo.Text));
-			objCMD.ExecuteNonQuery();
-			cnn.Close();
+			try { objCMD.ExecuteNonQuery(); }
+			finally { cnn.Close(); }
 			
 			CargarDatos();
 			// Clears and refocuses the box after the reload so the next group can be typed at
@@ -385,7 +385,8 @@ namespace solvotro
 			{
 				case DialogResult.OK:
 					{
-					   objCMD.ExecuteNonQuery();
+					   try { objCMD.ExecuteNonQuery(); }
+					   finally { cnn.Close(); }
 					   break;
 					}
 					
@@ -450,8 +451,8 @@ namespace solvotro
 		    SqlCommand objCMD = new SqlCommand(Sql, cnn);
 		    objCMD.Parameters.AddWithValue("@Nuevo", INuevo);
 		    objCMD.Parameters.AddWithValue("@Anterior", Index);
-		    objCMD.ExecuteNonQuery();
-			cnn.Close();
+		    try { objCMD.ExecuteNonQuery(); }
+			finally { cnn.Close(); }
 			
 			//============ Cambiar en la tabla2 si son iguales
 			
@@ -476,8 +477,8 @@ namespace solvotro
 			    SqlCommand objCMD22 = new SqlCommand(Sql2, cnn22);
 			    objCMD22.Parameters.AddWithValue("@Nuevo", INuevo);
 			    objCMD22.Parameters.AddWithValue("@Anterior", Index);
-			    objCMD22.ExecuteNonQuery();
-			    cnn22.Close();
+			    try { objCMD22.ExecuteNonQuery(); }
+			    finally { cnn22.Close(); }
 		    }
 		    
 		    CargarDatos();
@@ -514,8 +515,8 @@ namespace solvotro
 			cnn.Open();
 	        SqlCommand objCMD = new SqlCommand(Insert, cnn);
 			objCMD.Parameters.Add(new SqlParameter("@Materiales", NombreGrupo.Text));
-			objCMD.ExecuteNonQuery();
-			cnn.Close();
+			try { objCMD.ExecuteNonQuery(); }
+			finally { cnn.Close(); }
 			
 			CargarDatos();
 			NombreGrupo.Text = "";

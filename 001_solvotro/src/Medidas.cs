@@ -17,7 +17,7 @@ namespace solvotro
         /// each calculation.
         /// </summary>
         public string Producto;
-        public string Medida;
+        public string Medida = "";
         public string Precio;
         private string ProductoFinal;
         private string MedidaFinal;
@@ -38,6 +38,7 @@ namespace solvotro
             // value reads as null, and Convert.ToString turns that into an empty string.
             Regedit = Regedit.CreateSubKey("Software\\DalvaRix\\Escandallo\\Ventanas");
             Moneda2 = Convert.ToString(Regedit.GetValue("Moneda"));
+            Regedit.Close();
             // The leading space separates the amount from the currency text in every formatted
             // price. With no stored currency, Moneda is a single space.
             Moneda = " " + Moneda2;
@@ -63,8 +64,8 @@ namespace solvotro
 
             numrows = dt.Rows.Count;
             // Only the first matching row is used when several share the name. With no match,
-            // Medida and Precio keep their earlier values, and the calculation handlers trim and
-            // parse them, so they rely on this branch having run.
+            // Medida stays empty, so no pair of units matches and the calculation handlers say
+            // that the units are not compatible.
             if (numrows > 0)
             {
                 Producto = dt.Rows[0]["Producto"].ToString();
@@ -121,16 +122,16 @@ namespace solvotro
             // so both sides are trimmed before any branch can match.
             Medida = Medida.Trim();
 
-            // An empty quantity returns without clearing a previous result, so PrecioEscandallo
-            // may still show an earlier cost.
-            if (Cantidades.Text == "")
+            // An empty quantity, or one that is no number such as a lone comma, returns without
+            // clearing a previous result, so PrecioEscandallo may still show an earlier cost.
+            if (!decimal.TryParse(Cantidades.Text, out _))
                 return;
             else
                 //Kilos a Gramos
                 if (MedidaCombo.Text == "Gramo/s" && Medida == "Kilo/s")
                 {
-                    // Validar is enabled only once a pair matches. The shown code never disables
-                    // it again, so a later incompatible pair leaves it enabled with the old cost.
+                    // Validar is enabled only once a pair matches; an incompatible pair clears the
+                    // cost and disables it again.
                     button1.Enabled = true;
                     decimal Cantida = Convert.ToDecimal(Cantidades.Text);
                     decimal Calculo;
@@ -397,7 +398,11 @@ namespace solvotro
                     PrecioEscandallo.Text = Calculo.ToString("0.00" + Moneda, CultureInfo.InvariantCulture);
                 }
                 else
+                {
+                    button1.Enabled = false;
+                    PrecioEscandallo.Text = "";
                     MessageBox.Show("Las medidas no son compatibles.Uselas correctamente");
+                }
 
         }
         /// <summary>
@@ -484,9 +489,8 @@ namespace solvotro
             }
         }
         /// <summary>
-        /// Same conversion table as button2_Click, except that it has no Unidad-to-Docena/s and no
-        /// Unidad-to-1/2 Docena/s rows. Pressing Enter therefore reports those pairs as
-        /// incompatible while Calcular prices them, so keep both tables in step when adding a unit.
+        /// Same conversion table as button2_Click, so that Enter prices every pair that Calcular
+        /// prices; keep both tables in step when adding a unit.
         /// </summary>
         void ValidarKey()
         {
@@ -494,8 +498,9 @@ namespace solvotro
             MedidaCombo.Text = MedidaCombo.Text.Trim();
             Medida = Medida.Trim();
 
-            // An empty quantity returns before the Close at the end, so the dialog stays open.
-            if (Cantidades.Text == "")
+            // An empty or non-numeric quantity returns before the Close at the end, so the dialog
+            // stays open.
+            if (!decimal.TryParse(Cantidades.Text, out _))
                 return;
             else
                 //Kilos a Gramos
@@ -506,6 +511,26 @@ namespace solvotro
                     decimal Calculo;
                     decimal Precio2 = Convert.ToDecimal(Precio);
                     Calculo = Precio2 / 1000 * Cantida;
+                    PrecioEscandallo.Text = Calculo.ToString("0.00" + Moneda, CultureInfo.InvariantCulture);
+                }
+                    //Docenas
+                else if (MedidaCombo.Text == "Unidad" && Medida == "Docena/s")
+                {
+                    button1.Enabled = true;
+                    decimal Cantida = Convert.ToDecimal(Cantidades.Text);
+                    decimal Calculo;
+                    decimal Precio2 = Convert.ToDecimal(Precio);
+                    Calculo = Precio2 / 12 * Cantida;
+                    PrecioEscandallo.Text = Calculo.ToString("0.00" + Moneda, CultureInfo.InvariantCulture);
+                }
+                    //Media Docena
+                else if (MedidaCombo.Text == "Unidad" && Medida == "1/2 Docena/s")
+                {
+                    button1.Enabled = true;
+                    decimal Cantida = Convert.ToDecimal(Cantidades.Text);
+                    decimal Calculo;
+                    decimal Precio2 = Convert.ToDecimal(Precio);
+                    Calculo = Precio2 / 6 * Cantida;
                     PrecioEscandallo.Text = Calculo.ToString("0.00" + Moneda, CultureInfo.InvariantCulture);
                 }
                     //Gramos a Gramos
@@ -719,10 +744,14 @@ namespace solvotro
                     PrecioEscandallo.Text = Calculo.ToString("0.00" + Moneda, CultureInfo.InvariantCulture);
                 }
                 else
+                {
+                    button1.Enabled = false;
+                    PrecioEscandallo.Text = "";
                     MessageBox.Show("Las medidas no son compatibles.Uselas correctamente");
-            // Runs after either a computed cost or the incompatibility message, so Enter closes
-            // the dialog whenever a quantity was typed. An empty quantity returns earlier and
-            // leaves the form open. A parse exception from Convert.ToDecimal skips the close.
+                    return;
+                }
+            // Runs only after a computed cost, so Enter closes the dialog with it. An empty or
+            // non-numeric quantity and incompatible units return earlier and leave the form open.
             Close();
         }
     }

@@ -85,6 +85,7 @@ namespace solvotro
             RegistryKey currentUser = Microsoft.Win32.Registry.CurrentUser;
             currentUser = currentUser.CreateSubKey(@"Software\DalvaRix\Escandallo\Ventanas");
             this.Moneda2 = Convert.ToString(currentUser.GetValue("Moneda"));
+            currentUser.Close();
             this.Moneda = " " + this.Moneda2;
             this.InitializeComponent();
             // Runs after InitializeComponent because it writes into the controls. Setting
@@ -546,8 +547,8 @@ namespace solvotro
                 command.Parameters.Add(new SqlParameter("@MultiplicarValor", multiplicarValor));
                 command.Parameters.Add(new SqlParameter("@Raciones", this.TotalRacione.Value));
                 command.Parameters.Add(new SqlParameter("@Material", this.TipodePlato.Text));
-                command.ExecuteNonQuery();
-                connection.Close();
+                try { command.ExecuteNonQuery(); }
+                finally { connection.Close(); }
                 string str3 = "SELECT * FROM Table2 WHERE Plato = @Plato";
                 DataTable dataTable = new DataTable();
                 SqlDataAdapter adapter = new SqlDataAdapter(str3, connectionString);
@@ -581,8 +582,8 @@ namespace solvotro
                     command2.Parameters.Add(new SqlParameter("@Cantidades", num3));
                     command2.Parameters.Add(new SqlParameter("@Medidas", str7));
                     command2.Parameters.Add(new SqlParameter("@Ingrediente", str9));
-                    command2.ExecuteNonQuery();
-                    connection2.Close();
+                    try { command2.ExecuteNonQuery(); }
+                    finally { connection2.Close(); }
                 }
                 Receta receta = new Receta(num, this.NombrePlato.Text);
                 receta.ShowDialog();
@@ -669,9 +670,9 @@ namespace solvotro
                     if (this.Iva.Checked)
                     {
                         // Reparses the rounded text just written rather than using num8, so VAT is
-                        // charged on the two-decimal price; the leading space left by Moneda is
-                        // accepted as trailing whitespace.
-                        string text4 = this.PrecioRacion.Text.Replace(this.Moneda2, "");
+                        // charged on the two-decimal price; Moneda, with its leading space, is taken
+                        // off first, and is never empty even when no currency is stored.
+                        string text4 = this.PrecioRacion.Text.Replace(this.Moneda, "");
                         string s = text4.Replace(".", ",");
                         num8 = Convert.ToDecimal(s);
                         decimal num11 = new decimal(0.0);
@@ -690,7 +691,7 @@ namespace solvotro
                 // and GanaRacion always exclude it.
                 if (this.Iva.Checked)
                 {
-                    string text5 = this.PrecioScandallo.Text.Replace(this.Moneda2, "");
+                    string text5 = this.PrecioScandallo.Text.Replace(this.Moneda, "");
                     string str5 = text5.Replace(".", ",");
                     num4 = Convert.ToDecimal(str5);
                     decimal num12 = new decimal(0.0);
@@ -783,8 +784,8 @@ namespace solvotro
                 command.Parameters.Add(new SqlParameter("@MultiplicarValor", multiplicarValor));
                 command.Parameters.Add(new SqlParameter("@Raciones", this.TotalRacione.Value));
                 command.Parameters.Add(new SqlParameter("@Material", this.TipodePlato.Text));
-                command.ExecuteNonQuery();
-                connection.Close();
+                try { command.ExecuteNonQuery(); }
+                finally { connection.Close(); }
                 string str3 = "SELECT * FROM Table2 WHERE Plato = @Plato";
                 DataTable dataTable = new DataTable();
                 SqlDataAdapter adapter = new SqlDataAdapter(str3, connectionString);
@@ -816,8 +817,8 @@ namespace solvotro
                     command2.Parameters.Add(new SqlParameter("@Cantidades", num3));
                     command2.Parameters.Add(new SqlParameter("@Medidas", str7));
                     command2.Parameters.Add(new SqlParameter("@Ingrediente", str9));
-                    command2.ExecuteNonQuery();
-                    connection2.Close();
+                    try { command2.ExecuteNonQuery(); }
+                    finally { connection2.Close(); }
                 }
                 // Plato_FormClosed calls this again on Close; writing the same values twice has no
                 // further effect.
@@ -838,6 +839,7 @@ namespace solvotro
             currentUser.SetValue("Plato_CurrSizeY", this.Height);
             currentUser.SetValue("IVA", this.CambiaIva.Value);
             currentUser.SetValue("AplicarIva", this.Iva.Checked);
+            currentUser.Close();
         }
 
         private void glassButton1_Click(object sender, EventArgs e)
@@ -917,6 +919,7 @@ namespace solvotro
             this.CambiaIva.Value = Convert.ToInt16(currentUser.GetValue("IVA"));
             // Setting Checked in code does not raise Click, so Calcular does not run here.
             this.Iva.Checked = Convert.ToBoolean(currentUser.GetValue("AplicarIva"));
+            currentUser.Close();
         }
 
         private void Multiplica_ValueChanged(object sender, EventArgs e)

@@ -248,25 +248,25 @@ namespace solvotro
             string rt = "";
             string temporadas = "";
 
-            // A missing Table5 row (Rows[0] out of range) or a DBNull season flag throws here and
-            // is swallowed. rt and temporadas then keep whatever was set before the failure. For
-            // example, with Primavera and Otoño true the seasons text is " Primavera \n Otoño \n".
+            // A missing Table5 row (Rows[0] out of range) throws here and is swallowed, leaving rt
+            // and temporadas empty. A DBNull season flag counts as not set. For example, with
+            // Primavera and Otoño true the seasons text is " Primavera \n Otoño \n".
             try
             {
                 rt = oDataTable6.Rows[0]["Elaboracion"].ToString();
-                if (System.Convert.ToBoolean(oDataTable6.Rows[0]["Primavera"]))
+                if (oDataTable6.Rows[0]["Primavera"].Equals(true))
                 {
                     temporadas += " Primavera \n";
                 }
-                if (System.Convert.ToBoolean(oDataTable6.Rows[0]["Verano"]))
+                if (oDataTable6.Rows[0]["Verano"].Equals(true))
                 {
                     temporadas += " Verano \n";
                 }
-                if (System.Convert.ToBoolean(oDataTable6.Rows[0]["Otoño"]))
+                if (oDataTable6.Rows[0]["Otoño"].Equals(true))
                 {
                     temporadas += " Otoño \n";
                 }
-                if (System.Convert.ToBoolean(oDataTable6.Rows[0]["Invierno"]))
+                if (oDataTable6.Rows[0]["Invierno"].Equals(true))
                 {
                     temporadas += " Invierno \n";
                 }

@@ -15,10 +15,11 @@ namespace ConsoleApplication1
             WaitSeconds (3);
 
             string NBackup = "";
+            string PathBD = Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().Location);
 
-            // Relative path: the check and the later start of SOLVOTRO.EXE depend on the current
-            // directory, not on PathBD.
-            if (!File.Exists("SOLVOTRO.EXE"))
+            // SOLVOTRO.EXE is looked for, and later started, beside this program, in PathBD,
+            // whatever the current directory.
+            if (!File.Exists(Path.Combine(PathBD, "SOLVOTRO.EXE")))
             {
                 Console.WriteLine("Applicación inseparable de Escandallo de cocina");
                 Environment.Exit(1);
@@ -45,7 +46,6 @@ namespace ConsoleApplication1
             }
             catch { }
 
-            string PathBD = Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().Location);
             string PathBackup = "\\Escandallo Backup\\";
             
             string data = PathBD + "\\escandallo.mdf";
@@ -58,14 +58,15 @@ namespace ConsoleApplication1
                 Console.Write(".");
                 File.Copy(log, PathBD + "\\escandallo_log.bak", true);
                 Console.Write(".");
-                // The live files are deleted only after both copies to .bak succeed, so a failed
-                // copy leaves the database untouched.
+                // The live files are deleted only after both copies to .bak succeed and both backup
+                // files are found, so a failed copy or a missing backup leaves the database untouched.
+                if (!File.Exists(PathBD + PathBackup + NBackup + "_Data.mdf") || !File.Exists(PathBD + PathBackup + NBackup + "_Log.ldf"))
+                    throw new FileNotFoundException();
                 File.Delete(data);
                 Console.Write(".");
                 File.Delete(log);
                 Console.Write(".");
-                // If NBackup is empty the name becomes "_Data.mdf"; a missing file lands in the
-                // catch after the live files are already deleted, leaving only the .bak copies.
+                // If NBackup is empty the name becomes "_Data.mdf".
                 File.Copy(PathBD + PathBackup + NBackup + "_Data.mdf", PathBD + "\\escandallo.mdf", true);
                 Console.Write(".");
                 File.Copy(PathBD + PathBackup + NBackup + "_Log.ldf", PathBD + "\\escandallo_log.ldf", true);
@@ -86,7 +87,8 @@ namespace ConsoleApplication1
             WaitSeconds(1);
 
             System.Diagnostics.Process process = new System.Diagnostics.Process();
-            process.StartInfo.FileName = "SOLVOTRO.EXE";
+            process.StartInfo.FileName = Path.Combine(PathBD, "SOLVOTRO.EXE");
+            process.StartInfo.WorkingDirectory = PathBD;
             process.Start();
 
         }

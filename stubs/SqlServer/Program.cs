@@ -1,7 +1,8 @@
 // Stand-in for SQL Server Express (not Microsoft's server). It speaks TDS 7.4 on 127.0.0.1 to the
-// program's SqlClient (PRELOGIN without encryption, LOGIN7 with any SQL login, SQL batches and the
-// RPC sp_executesql) and hands every statement to SQLite through Microsoft.Data.Sqlite; every
-// result comes from SQLite, with the column types that the schema declares.
+// program's SqlClient (PRELOGIN without encryption, LOGIN7 with any SQL login, SQL batches, the
+// RPC sp_executesql and the begin, commit and rollback of a local transaction) and hands every
+// statement to SQLite through Microsoft.Data.Sqlite; every result comes from SQLite, with the
+// column types that the schema declares.
 // Use: SqlServer <base.mdf> [esquema.sql] [puerto]   (puerto 1433 when not given)
 // With a schema and no database file, it creates the database from the schema and writes the
 // empty log file <base>_log.ldf beside it.
@@ -108,6 +109,7 @@ namespace SqlServer
                         case 0x01: Lote(mensaje, r); break;
                         case 0x03: Rpc(mensaje, r); break;
                         case 0x06: r.Done(0xFD, 0x20, 0); break;
+                        case 0x0E: Transaccion(mensaje, r); break;
                         default: r.Error("Mensaje TDS no admitido: " + tipo); r.Done(0xFD, 0x02, 0); break;
                     }
                     Enviar(r.Datos());
@@ -230,6 +232,29 @@ namespace SqlServer
             Ejecutar(sql, parametros, r, 0xFF);
             r.Bytes(0x79, 0, 0, 0, 0);
             r.Done(0xFE, 0, 0);
+        }
+
+        /// <summary>
+        /// A transaction manager request: TM_BEGIN_XACT, TM_COMMIT_XACT or TM_ROLLBACK_XACT becomes
+        /// BEGIN, COMMIT or ROLLBACK in SQLite, and the ENVCHANGE that follows hands the client the
+        /// transaction's descriptor, or takes it back.
+        /// </summary>
+        void Transaccion(byte[] mensaje, Respuesta r)
+        {
+            int peticion = BitConverter.ToUInt16(mensaje, BitConverter.ToInt32(mensaje, 0));
+            string sql = peticion == 5 ? "BEGIN" : peticion == 7 ? "COMMIT" : peticion == 8 ? "ROLLBACK" : null;
+            if (sql == null)
+            {
+                r.Error("Petición de transacción no admitida: " + peticion);
+                r.Done(0xFD, 0x02, 0);
+                return;
+            }
+            byte[] descriptor = BitConverter.GetBytes(1L);
+            r.Bytes(0xE3);
+            r.UShort(11);
+            if (peticion == 5) { r.Bytes(8, 8); r.Bytes(descriptor); r.Bytes(0); }
+            else { r.Bytes((byte)(peticion == 7 ? 9 : 10), 0, 8); r.Bytes(descriptor); }
+            Ejecutar(sql, new List<SqliteParameter>(), r, 0xFD);
         }
 
         /// <summary>Reads a parameter's TYPE_INFO and its value.</summary>

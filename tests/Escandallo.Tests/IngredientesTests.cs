@@ -1,4 +1,5 @@
 using System;
+using System.Data.SqlClient;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
@@ -52,9 +53,9 @@ namespace Escandallo.Tests
 			Escribir("Leche", "0,5", "4");
 			Campo<ComboBox>(ventana, "MedidasCombo").Text = "Litro/s";
 			Assert.True(Tecla(Campo<TextBoxNumero>(ventana, "PrecioText"), '\r').Handled);
-			Assert.Equal(new[] { "Harina|Kilo/s|2,0000", "Leche|Litro/s|2,0000" },
+			Assert.Equal(new[] { "Harina|Kilo/s|2,0000", "Leche|Litro/s|8,0000" },
 				Bd("SELECT * FROM Table1 ORDER BY Producto").Rows.Cast<System.Data.DataRow>().Select(r => r[0] + "|" + r[1] + "|" + r[2]));
-			Assert.Contains("Leche|Litro/s|2.00 €", Lista());
+			Assert.Contains("Leche|Litro/s|8.00 €", Lista());
 
 			Escribir("Jamón del Duque", "1", "30");
 			var vistas = Responder(() => Pulsar(ventana, "button3"), Cerrar);
@@ -69,16 +70,21 @@ namespace Escandallo.Tests
 			Assert.Equal("No pueden quedar campos vacios...", Responder(() => Pulsar(ventana, "button3"), Contestar(DialogResult.OK))[0]);
 			Escribir("Sal", "1", "0");
 			Assert.Equal("El precio no puede ser 0 € , o inferior", Responder(() => Pulsar(ventana, "button3"), Contestar(DialogResult.OK))[0]);
-			Escribir("HARINA", "1", "5");
+			Escribir("HARINA", "2", "5");
 			Assert.Equal("Existe un Campo Identico en la Base de Datos...", Responder(() => Pulsar(ventana, "button3"), Contestar(DialogResult.OK))[0]);
 			Assert.Equal(1, Bd("SELECT * FROM Table1").Rows.Count);
+			// The name corrected, the same price and quantity go in again.
+			Campo<TextBox>(ventana, "ProductoText").Text = "Sal";
+			Pulsar(ventana, "button3");
+			Assert.Equal("2,5000", Bd("SELECT Precio FROM Table1 WHERE Producto = 'Sal'").Rows[0][0].ToString());
 		}
 
 		[Fact]
 		public void ModificaLaFilaYElNombreLlegaALosPlatos()
 		{
 			Abrir("Harina");
-			Bd("INSERT INTO Table4 (Id,Cantidades,Medidas,Ingrediente) VALUES (1,0.5,'Kilo/s','Harina')");
+			// Used in 120 dishes, more than the 100 connections that SqlClient pools.
+			Bd("WITH RECURSIVE n(i) AS (SELECT 1 UNION ALL SELECT i + 1 FROM n WHERE i < 120) INSERT INTO Table4 (Id,Cantidades,Medidas,Ingrediente) SELECT i,0.5,'Kilo/s','Harina' FROM n");
 			Elegir("Harina");
 			Responder(() => Pulsar(ventana, "button1"), f =>
 			{
@@ -90,11 +96,28 @@ namespace Escandallo.Tests
 				Pulsar(cambiar, "Aceptar");
 			});
 			Assert.Equal("Harina de trigo|Gramo/s|2,5000", string.Join("|", Bd("SELECT * FROM Table1").Rows[0].ItemArray));
-			Assert.Equal("Harina de trigo", Bd("SELECT Ingrediente FROM Table4").Rows[0][0]);
+			Assert.Equal(120, Bd("SELECT * FROM Table4 WHERE Ingrediente = 'Harina de trigo'").Rows.Count);
 			Assert.Equal(new[] { "Harina de trigo|Gramo/s|2.50 €" }, Lista());
 
 			Elegir("Harina de trigo");
 			Responder(() => Pulsar(ventana, "button1"), f => Pulsar(f, "Cancelar"));
+			Assert.Equal("Harina de trigo|Gramo/s|2,5000", string.Join("|", Bd("SELECT * FROM Table1").Rows[0].ItemArray));
+
+			// SQL Server refuses a price past what Precio DECIMAL(18,4) holds; this trigger refuses it here.
+			Bd("CREATE TRIGGER Desborde BEFORE INSERT ON Table1 WHEN NEW.Precio >= 100000000000000 BEGIN SELECT RAISE(ABORT, 'Arithmetic overflow'); END");
+			try
+			{
+				Elegir("Harina de trigo");
+				Assert.Throws<SqlException>(() => Responder(() => Pulsar(ventana, "button1"), f =>
+				{
+					((Cambiar)f).TPrecio = "100000000000000";
+					Pulsar(f, "Aceptar");
+				}));
+			}
+			finally
+			{
+				Bd("DROP TRIGGER Desborde");
+			}
 			Assert.Equal("Harina de trigo|Gramo/s|2,5000", string.Join("|", Bd("SELECT * FROM Table1").Rows[0].ItemArray));
 		}
 

@@ -27,9 +27,9 @@ namespace Escandallo.Tests
 			ventana.Close();
 		}
 
-		void Anadir(string producto, string cantidad, string medida)
+		void Anadir(string producto, string cantidad, string medida, Plato plato = null)
 		{
-			Responder(() => Pulsar(ventana, "button1"), creacion =>
+			Responder(() => Pulsar(plato ?? ventana, "button1"), creacion =>
 			{
 				Campo<ListView>(creacion, "listView1").Items.Cast<ListViewItem>().First(i => i.Text == producto).Selected = true;
 				Pulsar(creacion, "Elegir");
@@ -78,6 +78,16 @@ namespace Escandallo.Tests
 			Pulsar(ventana, "glassButton1");
 			Assert.Equal(new[] { "500|Gramo/s|Harina|0.40 €" }, Filas(Campo<ListView>(ventana, "listView1")));
 			Assert.Equal("0.40 €", Caja("PrecioBruto"));
+
+			// With no currency stored, the VAT is charged all the same.
+			Ventanas.DeleteValue("Moneda");
+			using (Plato sinMoneda = new Plato("Postres"))
+			{
+				sinMoneda.Show();
+				Anadir("Harina", "500", "Gramo/s", sinMoneda);
+				Clic(Campo<CheckBox>(sinMoneda, "Iva"));
+				Assert.Equal("0.44 ", Campo<TextBox>(sinMoneda, "PrecioScandallo").Text);
+			}
 		}
 
 		[Fact]
@@ -147,6 +157,30 @@ namespace Escandallo.Tests
 				Pulsar(medidas, "button2");
 				Assert.Equal("0.99 €", medidas.TPrecio);
 				Campo<ComboBox>(medidas, "MedidaCombo").Text = "Kilo/s";
+				Assert.Equal("Las medidas no son compatibles.Uselas correctamente", Responder(() => Pulsar(medidas, "button2"), Contestar(DialogResult.OK))[0]);
+				// Enter on incompatible units says so and leaves the dialog open; a quantity that is
+				// no number is not taken.
+				Assert.Equal("Las medidas no son compatibles.Uselas correctamente", Responder(() => Tecla(Campo<TextBoxNumero>(medidas, "Cantidades"), '\r'), Contestar(DialogResult.OK))[0]);
+				Assert.True(medidas.Visible);
+				Campo<ComboBox>(medidas, "MedidaCombo").Text = "Centilitro/s";
+				Campo<TextBoxNumero>(medidas, "Cantidades").Text = ",";
+				Responder(() => { Pulsar(medidas, "button2"); Tecla(Campo<TextBoxNumero>(medidas, "Cantidades"), '\r'); });
+				Assert.True(medidas.Visible);
+			}
+			// Enter prices units of a product bought by the dozen, as Calcular does.
+			using (Medidas medidas = new Medidas("Huevos"))
+			{
+				medidas.Show();
+				Campo<TextBoxNumero>(medidas, "Cantidades").Text = "3";
+				Campo<ComboBox>(medidas, "MedidaCombo").Text = "Unidad";
+				Responder(() => Tecla(Campo<TextBoxNumero>(medidas, "Cantidades"), '\r'));
+				Assert.Equal("0.60 €", medidas.TPrecio);
+			}
+			// A product no longer in the table has no unit to convert from.
+			using (Medidas medidas = new Medidas("Azúcar"))
+			{
+				medidas.Show();
+				Campo<TextBoxNumero>(medidas, "Cantidades").Text = "1";
 				Assert.Equal("Las medidas no son compatibles.Uselas correctamente", Responder(() => Pulsar(medidas, "button2"), Contestar(DialogResult.OK))[0]);
 			}
 		}

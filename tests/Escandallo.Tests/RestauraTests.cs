@@ -77,6 +77,7 @@ namespace Escandallo.Tests
 		{
 			Backup("otra");
 			Assert.Contains("Error al restaurar los archivos...", Restaurar(1));
+			Assert.Equal("actual|log actual", Leer("escandallo.mdf") + "|" + Leer("escandallo_log.ldf"));
 		}
 	}
 }
