@@ -626,10 +626,9 @@ namespace solvotro
                 for (int i = 0; i < this.listView1.Items.Count; i++)
                 {
                     text = this.listView1.Items[i].SubItems[3].Text;
-                    // Each cost cell is expected to end in two characters (the space and symbol
-                    // added through Moneda) that are cut off before parsing; a shorter cell makes
-                    // Remove throw.
-                    strA = text.Remove(text.Length - 2);
+                    // Each cost cell ends in Moneda (a space and the currency text), which is cut
+                    // off before parsing, whatever the length of the currency text.
+                    strA = text.Remove(text.Length - this.Moneda.Length);
                     // Turns the dot into a comma because Convert.ToDecimal parses with the current
                     // culture, so this expects a culture whose decimal separator is the comma.
                     str3 = strA.Replace(".", ",");

@@ -84,9 +84,10 @@ namespace Escandallo.Tests
 			using (Plato sinMoneda = new Plato("Postres"))
 			{
 				sinMoneda.Show();
-				Anadir("Harina", "500", "Gramo/s", sinMoneda);
+				Anadir("Harina", "550", "Gramo/s", sinMoneda);
+				Assert.Equal("0.44 ", Campo<TextBox>(sinMoneda, "PrecioBruto").Text);
 				Clic(Campo<CheckBox>(sinMoneda, "Iva"));
-				Assert.Equal("0.44 ", Campo<TextBox>(sinMoneda, "PrecioScandallo").Text);
+				Assert.Equal("0.48 ", Campo<TextBox>(sinMoneda, "PrecioScandallo").Text);
 			}
 		}
 
