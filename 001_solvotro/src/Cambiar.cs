@@ -146,7 +146,7 @@ namespace solvotro
 
 		private void Aceptar_Click(object sender, EventArgs e)
 		{
-			if (Producto.Text.Trim() == "" || Precio.Text == "")
+			if (Producto.Text.Trim() == "" || !decimal.TryParse(Precio.Text, out _))
 			{
 				MessageBox.Show("No pueden quedar campos vacios...");
 				return;

@@ -95,7 +95,7 @@ namespace solvotro
 		private void button3_Click(object sender, EventArgs e)
 		{
 			// Insert de Productos
-			if (ProductoText.Text == "" || PrecioText.Text == "")
+			if (ProductoText.Text == "" || !decimal.TryParse(PrecioText.Text, out _) || !decimal.TryParse(Cantidad.Text, out _))
 			{
 				MessageBox.Show("No pueden quedar campos vacios...");
 				return;
@@ -565,7 +565,7 @@ namespace solvotro
 			if (e.KeyChar == '\r')
 			{
 				// Insert de Productos
-			if (ProductoText.Text == "" || PrecioText.Text == "")
+			if (ProductoText.Text == "" || !decimal.TryParse(PrecioText.Text, out _) || !decimal.TryParse(Cantidad.Text, out _))
 			{
 				MessageBox.Show("No pueden quedar campos vacios...");
 				return;

@@ -68,6 +68,8 @@ namespace Escandallo.Tests
 			Abrir("Harina");
 			Escribir("", "1", "5");
 			Assert.Equal("No pueden quedar campos vacios...", Responder(() => Pulsar(ventana, "button3"), Contestar(DialogResult.OK))[0]);
+			Escribir("Sal", "", "5");
+			Assert.Equal("No pueden quedar campos vacios...", Responder(() => Pulsar(ventana, "button3"), Contestar(DialogResult.OK))[0]);
 			Escribir("Sal", "1", "0");
 			Assert.Equal("El precio no puede ser 0 € , o inferior", Responder(() => Pulsar(ventana, "button3"), Contestar(DialogResult.OK))[0]);
 			Escribir("HARINA", "2", "5");
@@ -100,7 +102,12 @@ namespace Escandallo.Tests
 			Assert.Equal(new[] { "Harina de trigo|Gramo/s|2.50 €" }, Lista());
 
 			Elegir("Harina de trigo");
-			Responder(() => Pulsar(ventana, "button1"), f => Pulsar(f, "Cancelar"));
+			Responder(() => Pulsar(ventana, "button1"), f =>
+			{
+				((Cambiar)f).TPrecio = ",";
+				Pulsar(f, "Aceptar");
+				Pulsar(f, "Cancelar");
+			}, Contestar(DialogResult.OK));
 			Assert.Equal("Harina de trigo|Gramo/s|2,5000", string.Join("|", Bd("SELECT * FROM Table1").Rows[0].ItemArray));
 
 			// SQL Server refuses a price past what Precio DECIMAL(18,4) holds; this trigger refuses it here.
