@@ -129,10 +129,7 @@ namespace solvotro
 			if (VCantidad == 0)
 			{VCantidad = 1;}
 			// Divide el precio por la cantidad, sea inferior a uno o no.
-			if (VCantidad < 1)
-			{FinalPrecio = Precio / VCantidad;}
-			else
-			{FinalPrecio = Precio / VCantidad;}
+			FinalPrecio = Precio / VCantidad;
 			decimal VFinalPrecio = FinalPrecio;
 			// The name is compared trimmed, as it is stored.
 			if (Existe(ProductoText.Text.Trim()) == true)
@@ -594,12 +591,7 @@ namespace solvotro
 			if (VCantidad == 0)
 			{VCantidad = 1;}
 			// Divide el precio por la cantidad, sea inferior a uno o no.
-			if (VCantidad < 1)
-			{
-				FinalPrecio = Precio / VCantidad;
-			}
-			else
-			{ FinalPrecio = Precio / VCantidad;}
+			FinalPrecio = Precio / VCantidad;
 			decimal VFinalPrecio = FinalPrecio;
 			if (Existe(ProductoText.Text.Trim()) == true)
 			{
