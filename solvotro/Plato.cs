@@ -78,14 +78,14 @@ namespace solvotro
         /// </summary>
         public int Modificado;
 
-        public Plato(string platoes)
+        public Plato(string grupo)
         {
             // Moneda must be read before InitializeComponent, because control events raised during
             // start-up run Calcular, which formats with it.
-            RegistryKey currentUser = Microsoft.Win32.Registry.CurrentUser;
-            currentUser = currentUser.CreateSubKey(@"Software\DalvaRix\Escandallo\Ventanas");
-            this.Moneda2 = Convert.ToString(currentUser.GetValue("Moneda"));
-            currentUser.Close();
+            RegistryKey ventanas = Microsoft.Win32.Registry.CurrentUser;
+            ventanas = ventanas.CreateSubKey(@"Software\DalvaRix\Escandallo\Ventanas");
+            this.Moneda2 = Convert.ToString(ventanas.GetValue("Moneda"));
+            ventanas.Close();
             this.Moneda = " " + this.Moneda2;
             this.InitializeComponent();
             // Runs after InitializeComponent because it writes into the controls. Setting
@@ -94,7 +94,7 @@ namespace solvotro
             this.CargarGenero();
             // Set after CargarGenero so the caller's dish type replaces the first group that
             // CargarGenero selects.
-            this.TipodePlato.Text = platoes;
+            this.TipodePlato.Text = grupo;
         }
 
         protected override void Dispose(bool disposing)
@@ -508,8 +508,7 @@ namespace solvotro
                 this.listView1.Items.AddRange(new ListViewItem[] { item });
                 player.Play();
                 this.Calcular();
-                Plato plato = this;
-                plato.IngredientesBox = plato.IngredientesBox + tCantidades + "*" + tMedida + "*" + tProducto + "\n";
+                this.IngredientesBox += tCantidades + "*" + tMedida + "*" + tProducto + "\n";
                 // Selects the first row so the delete button has a selection to act on.
                 this.listView1.Items[0].Selected = true;
                 this.Modificado = 1;
@@ -533,34 +532,31 @@ namespace solvotro
             else if (!this.Existe(this.NombrePlato.Text))
             {
                 string connectionString = Properties.Settings.Default.escandalloConnectionString;
-                string str2 = "INSERT INTO Table2 (Plato,Ingredientes,Tanto,Multiplicar,TantoValor,MultiplicarValor,Raciones,Material) VALUES (@Plato,@Ingredientes,@Tanto,@Multiplicar,@TantoValor,@MultiplicarValor,@Raciones,@Material)";
+                string insertPlato = "INSERT INTO Table2 (Plato,Ingredientes,Tanto,Multiplicar,TantoValor,MultiplicarValor,Raciones,Material) VALUES (@Plato,@Ingredientes,@Tanto,@Multiplicar,@TantoValor,@MultiplicarValor,@Raciones,@Material)";
                 SqlConnection connection = new SqlConnection();
                 connection.ConnectionString = connectionString;
                 connection.Open();
-                decimal multiplicarValor = Convert.ToDecimal(this.Multiplica.Value);
-                SqlCommand command = new SqlCommand(str2, connection);
+                SqlCommand command = new SqlCommand(insertPlato, connection);
                 command.Parameters.Add(new SqlParameter("@Plato", this.NombrePlato.Text.Trim()));
                 command.Parameters.Add(new SqlParameter("@Ingredientes", this.IngredientesBox));
                 command.Parameters.Add(new SqlParameter("@Tanto", this.radioButton1.Checked));
                 command.Parameters.Add(new SqlParameter("@Multiplicar", this.radioButton2.Checked));
                 command.Parameters.Add(new SqlParameter("@TantoValor", this.TantoporCiento.Value));
-                command.Parameters.Add(new SqlParameter("@MultiplicarValor", multiplicarValor));
+                command.Parameters.Add(new SqlParameter("@MultiplicarValor", this.Multiplica.Value));
                 command.Parameters.Add(new SqlParameter("@Raciones", this.TotalRacione.Value));
                 command.Parameters.Add(new SqlParameter("@Material", this.TipodePlato.Text));
                 try { command.ExecuteNonQuery(); }
                 finally { connection.Close(); }
-                string str3 = "SELECT * FROM Table2 WHERE Plato = @Plato";
+                string selectPlato = "SELECT * FROM Table2 WHERE Plato = @Plato";
                 DataTable dataTable = new DataTable();
-                SqlDataAdapter adapter = new SqlDataAdapter(str3, connectionString);
+                SqlDataAdapter adapter = new SqlDataAdapter(selectPlato, connectionString);
                 adapter.SelectCommand.Parameters.Add(new SqlParameter("@Plato", this.NombrePlato.Text.Trim()));
                 adapter.Fill(dataTable);
-                new BindingSource().DataSource = dataTable;
                 adapter.Fill(dataTable);
                 // The Existe check before the insert leaves one row with this name, so Rows[0]
                 // holds the new Id; Convert.ToInt16 throws once the Id is past 32767.
-                string strnum = dataTable.Rows[0]["Id"].ToString();
-                int num = Convert.ToInt16(strnum);
-                string str5 = "INSERT INTO Table4 (Id,Cantidades,Medidas,Ingrediente) VALUES (@Id,@Cantidades,@Medidas,@Ingrediente)";
+                int id = Convert.ToInt16(dataTable.Rows[0]["Id"].ToString());
+                string insertIngrediente = "INSERT INTO Table4 (Id,Cantidades,Medidas,Ingrediente) VALUES (@Id,@Cantidades,@Medidas,@Ingrediente)";
                 SqlConnection connection2 = new SqlConnection();
                 connection2.ConnectionString = connectionString;
                 // Opens and closes the connection on every pass, so each ingredient row is its own
@@ -568,24 +564,23 @@ namespace solvotro
                 for (int i = 0; i < this.listView1.Items.Count; i++)
                 {
                     connection2.Open();
-                    SqlCommand command2 = new SqlCommand(str5, connection2);
-                    string text = this.listView1.Items[i].SubItems[0].Text.Trim();
-                    string str7 = this.listView1.Items[i].SubItems[1].Text.Trim();
-                    decimal num3 = new decimal(0);
+                    SqlCommand command2 = new SqlCommand(insertIngrediente, connection2);
+                    string textoCantidad = this.listView1.Items[i].SubItems[0].Text.Trim();
+                    string medida = this.listView1.Items[i].SubItems[1].Text.Trim();
                     // Quantities are parsed with the current culture, the same one the list cell
                     // was typed in.
-                    num3 = Convert.ToDecimal(text);
-                    string str8 = num3.ToString("##.##,##");
-                    num3 = Convert.ToDecimal(str8);
-                    string str9 = this.listView1.Items[i].SubItems[2].Text.Trim();
-                    command2.Parameters.Add(new SqlParameter("@Id", num));
-                    command2.Parameters.Add(new SqlParameter("@Cantidades", num3));
-                    command2.Parameters.Add(new SqlParameter("@Medidas", str7));
-                    command2.Parameters.Add(new SqlParameter("@Ingrediente", str9));
+                    decimal cantidad = Convert.ToDecimal(textoCantidad);
+                    string formato = cantidad.ToString("##.##,##");
+                    cantidad = Convert.ToDecimal(formato);
+                    string ingrediente = this.listView1.Items[i].SubItems[2].Text.Trim();
+                    command2.Parameters.Add(new SqlParameter("@Id", id));
+                    command2.Parameters.Add(new SqlParameter("@Cantidades", cantidad));
+                    command2.Parameters.Add(new SqlParameter("@Medidas", medida));
+                    command2.Parameters.Add(new SqlParameter("@Ingrediente", ingrediente));
                     try { command2.ExecuteNonQuery(); }
                     finally { connection2.Close(); }
                 }
-                Receta receta = new Receta(num, this.NombrePlato.Text);
+                Receta receta = new Receta(id, this.NombrePlato.Text);
                 receta.ShowDialog();
                 base.Close();
             }
@@ -612,72 +607,71 @@ namespace solvotro
             // the boxes itself so that removing the last row leaves them empty.
             if (this.listView1.Items.Count > 0)
             {
-                decimal d = new decimal(0.0);
-                decimal num2 = new decimal(0.0);
-                decimal num3 = new decimal(0.0);
-                decimal num4 = new decimal(0.0);
-                decimal num5 = new decimal(0.0);
-                decimal num6 = new decimal(0.0);
-                decimal num7 = new decimal(0.0);
-                decimal num8 = new decimal(0.0);
-                string text = "";
-                string strA = "";
-                string str3 = "";
+                decimal coste = 0;
+                decimal bruto = 0;
+                decimal tanto = 0;
+                decimal precioTotal = 0;
+                decimal precioMultiplicado = 0;
+                decimal ganancia = 0;
+                decimal brutoPorRacion = 0;
+                decimal precioPorRacion = 0;
+                string celda = "";
+                string celdaSinMoneda = "";
+                string celdaComa = "";
                 for (int i = 0; i < this.listView1.Items.Count; i++)
                 {
-                    text = this.listView1.Items[i].SubItems[3].Text;
+                    celda = this.listView1.Items[i].SubItems[3].Text;
                     // Each cost cell ends in Moneda (a space and the currency text), which is cut
                     // off before parsing, whatever the length of the currency text.
-                    strA = text.Remove(text.Length - this.Moneda.Length);
+                    celdaSinMoneda = celda.Remove(celda.Length - this.Moneda.Length);
                     // Turns the dot into a comma because Convert.ToDecimal parses with the current
                     // culture, so this expects a culture whose decimal separator is the comma.
-                    str3 = strA.Replace(".", ",");
-                    d = Convert.ToDecimal(str3);
-                    num2 += d;
+                    celdaComa = celdaSinMoneda.Replace(".", ",");
+                    coste = Convert.ToDecimal(celdaComa);
+                    bruto += coste;
                 }
                 // Example with costs 12.50 and 7.50: raw 20.00; 25% gives 25.00 with profit 5.00,
                 // while X 3 gives 60.00 with profit 40.00.
-                this.PrecioBruto.Text = num2.ToString("0.00" + this.Moneda, CultureInfo.InvariantCulture);
+                this.PrecioBruto.Text = bruto.ToString("0.00" + this.Moneda, CultureInfo.InvariantCulture);
                 if (this.radioButton1.Checked)
                 {
-                    num3 = (num2 / new decimal(100)) * this.TantoporCiento.Value;
-                    num4 = num2 + num3;
-                    this.PrecioScandallo.Text = num4.ToString("0.00" + this.Moneda, CultureInfo.InvariantCulture);
-                    num6 = num4 - num2;
-                    this.Beneficio.Text = num6.ToString("0.00" + this.Moneda, CultureInfo.InvariantCulture);
+                    tanto = (bruto / 100) * this.TantoporCiento.Value;
+                    precioTotal = bruto + tanto;
+                    this.PrecioScandallo.Text = precioTotal.ToString("0.00" + this.Moneda, CultureInfo.InvariantCulture);
+                    ganancia = precioTotal - bruto;
+                    this.Beneficio.Text = ganancia.ToString("0.00" + this.Moneda, CultureInfo.InvariantCulture);
                 }
                 if (this.radioButton2.Checked)
                 {
-                    num5 = num2 * this.Multiplica.Value;
-                    this.PrecioScandallo.Text = num5.ToString("0.00" + this.Moneda, CultureInfo.InvariantCulture);
-                    num6 = num5 - num2;
-                    this.Beneficio.Text = num6.ToString("0.00" + this.Moneda, CultureInfo.InvariantCulture);
+                    precioMultiplicado = bruto * this.Multiplica.Value;
+                    this.PrecioScandallo.Text = precioMultiplicado.ToString("0.00" + this.Moneda, CultureInfo.InvariantCulture);
+                    ganancia = precioMultiplicado - bruto;
+                    this.Beneficio.Text = ganancia.ToString("0.00" + this.Moneda, CultureInfo.InvariantCulture);
                 }
                 // Fewer than one portion blanks the per-portion boxes instead of dividing by zero.
                 // Example: raw 20.00, profit 40.00 and 4 portions give 5.00 raw, 15.00 price and
                 // 10.00 profit per portion; 7% VAT makes the price 16.05.
-                if (this.TotalRacione.Value >= new decimal(1))
+                if (this.TotalRacione.Value >= 1)
                 {
-                    num7 = num2 / this.TotalRacione.Value;
-                    decimal num9 = num6 / this.TotalRacione.Value;
-                    num8 = num2 / this.TotalRacione.Value;
-                    num8 += num9;
-                    decimal num10 = num8 - num7;
-                    this.RacionBruto.Text = num7.ToString("0.00" + this.Moneda, CultureInfo.InvariantCulture);
-                    this.PrecioRacion.Text = num8.ToString("0.00" + this.Moneda, CultureInfo.InvariantCulture);
-                    this.GanaRacion.Text = num10.ToString("0.00" + this.Moneda, CultureInfo.InvariantCulture);
+                    brutoPorRacion = bruto / this.TotalRacione.Value;
+                    decimal gananciaPorRacion = ganancia / this.TotalRacione.Value;
+                    precioPorRacion = bruto / this.TotalRacione.Value;
+                    precioPorRacion += gananciaPorRacion;
+                    decimal margenPorRacion = precioPorRacion - brutoPorRacion;
+                    this.RacionBruto.Text = brutoPorRacion.ToString("0.00" + this.Moneda, CultureInfo.InvariantCulture);
+                    this.PrecioRacion.Text = precioPorRacion.ToString("0.00" + this.Moneda, CultureInfo.InvariantCulture);
+                    this.GanaRacion.Text = margenPorRacion.ToString("0.00" + this.Moneda, CultureInfo.InvariantCulture);
                     if (this.Iva.Checked)
                     {
-                        // Reparses the rounded text just written rather than using num8, so VAT is
-                        // charged on the two-decimal price; Moneda, with its leading space, is taken
+                        // Reparses the rounded text just written rather than using precioPorRacion, so VAT
+                        // is charged on the two-decimal price; Moneda, with its leading space, is taken
                         // off first, and is never empty even when no currency is stored.
-                        string text4 = this.PrecioRacion.Text.Replace(this.Moneda, "");
-                        string s = text4.Replace(".", ",");
-                        num8 = Convert.ToDecimal(s);
-                        decimal num11 = new decimal(0.0);
-                        num11 = (num8 / new decimal(100)) * this.CambiaIva.Value;
-                        num8 += num11;
-                        this.PrecioRacion.Text = num8.ToString("0.00" + this.Moneda, CultureInfo.InvariantCulture);
+                        string racionSinMoneda = this.PrecioRacion.Text.Replace(this.Moneda, "");
+                        string racionComa = racionSinMoneda.Replace(".", ",");
+                        precioPorRacion = Convert.ToDecimal(racionComa);
+                        decimal ivaRacion = (precioPorRacion / 100) * this.CambiaIva.Value;
+                        precioPorRacion += ivaRacion;
+                        this.PrecioRacion.Text = precioPorRacion.ToString("0.00" + this.Moneda, CultureInfo.InvariantCulture);
                     }
                 }
                 else
@@ -690,37 +684,35 @@ namespace solvotro
                 // and GanaRacion always exclude it.
                 if (this.Iva.Checked)
                 {
-                    string text5 = this.PrecioScandallo.Text.Replace(this.Moneda, "");
-                    string str5 = text5.Replace(".", ",");
-                    num4 = Convert.ToDecimal(str5);
-                    decimal num12 = new decimal(0.0);
-                    num12 = (num4 / new decimal(100)) * this.CambiaIva.Value;
-                    num4 += num12;
-                    this.PrecioScandallo.Text = num4.ToString("0.00" + this.Moneda, CultureInfo.InvariantCulture);
+                    string totalSinMoneda = this.PrecioScandallo.Text.Replace(this.Moneda, "");
+                    string totalComa = totalSinMoneda.Replace(".", ",");
+                    precioTotal = Convert.ToDecimal(totalComa);
+                    decimal ivaTotal = (precioTotal / 100) * this.CambiaIva.Value;
+                    precioTotal += ivaTotal;
+                    this.PrecioScandallo.Text = precioTotal.ToString("0.00" + this.Moneda, CultureInfo.InvariantCulture);
                 }
             }
         }
 
         private void CargarGenero()
         {
-            string text = Properties.Settings.Default.escandalloConnectionString;
+            string connectionString = Properties.Settings.Default.escandalloConnectionString;
             string selectCommand = "SELECT * FROM Table3 ";
             DataTable dataTable = new DataTable();
-            SqlDataAdapter adapter = new SqlDataAdapter(selectCommand, text);
+            SqlDataAdapter adapter = new SqlDataAdapter(selectCommand, connectionString);
             adapter.Fill(dataTable);
-            new BindingSource().DataSource = dataTable;
             int count = dataTable.Rows.Count;
             if (count != 0)
             {
                 for (int i = 0; i < dataTable.Rows.Count; i++)
                 {
-                    string text2 = dataTable.Rows[i]["Materiales"].ToString();
-                    text2 = text2.Trim();
-                    this.TipodePlato.Items.Add(text2);
+                    string grupo = dataTable.Rows[i]["Materiales"].ToString();
+                    grupo = grupo.Trim();
+                    this.TipodePlato.Items.Add(grupo);
                 }
-                string text3 = dataTable.Rows[0]["Materiales"].ToString();
-                text3 = text3.Trim();
-                this.TipodePlato.Text = text3;
+                string primero = dataTable.Rows[0]["Materiales"].ToString();
+                primero = primero.Trim();
+                this.TipodePlato.Text = primero;
             }
         }
 
@@ -734,20 +726,20 @@ namespace solvotro
             {
                 SoundPlayer player = new SoundPlayer(Properties.Resources.Keys);
                 player.Play();
-                RegistryKey currentUser = Microsoft.Win32.Registry.CurrentUser;
-                currentUser = currentUser.CreateSubKey(@"Software\DalvaRix\Escandallo\Ventanas");
-                currentUser.SetValue("Deslizar", false);
-                currentUser.Close();
+                RegistryKey ventanas = Microsoft.Win32.Registry.CurrentUser;
+                ventanas = ventanas.CreateSubKey(@"Software\DalvaRix\Escandallo\Ventanas");
+                ventanas.SetValue("Deslizar", false);
+                ventanas.Close();
                 this.panel1.AutoScroll = false;
             }
             else if (this.checkBox1.Checked)
             {
-                SoundPlayer player2 = new SoundPlayer(Properties.Resources.Ouch);
-                player2.Play();
-                RegistryKey key2 = Microsoft.Win32.Registry.CurrentUser;
-                key2 = key2.CreateSubKey(@"Software\DalvaRix\Escandallo\Ventanas");
-                key2.SetValue("Deslizar", true);
-                key2.Close();
+                SoundPlayer player = new SoundPlayer(Properties.Resources.Ouch);
+                player.Play();
+                RegistryKey ventanas = Microsoft.Win32.Registry.CurrentUser;
+                ventanas = ventanas.CreateSubKey(@"Software\DalvaRix\Escandallo\Ventanas");
+                ventanas.SetValue("Deslizar", true);
+                ventanas.Close();
                 this.panel1.AutoScroll = true;
             }
         }
@@ -769,53 +761,49 @@ namespace solvotro
             else if (!this.Existe(this.NombrePlato.Text))
             {
                 string connectionString = Properties.Settings.Default.escandalloConnectionString;
-                string str2 = "INSERT INTO Table2 (Plato,Ingredientes,Tanto,Multiplicar,TantoValor,MultiplicarValor,Raciones,Material) VALUES (@Plato,@Ingredientes,@Tanto,@Multiplicar,@TantoValor,@MultiplicarValor,@Raciones,@Material)";
+                string insertPlato = "INSERT INTO Table2 (Plato,Ingredientes,Tanto,Multiplicar,TantoValor,MultiplicarValor,Raciones,Material) VALUES (@Plato,@Ingredientes,@Tanto,@Multiplicar,@TantoValor,@MultiplicarValor,@Raciones,@Material)";
                 SqlConnection connection = new SqlConnection();
                 connection.ConnectionString = connectionString;
                 connection.Open();
-                decimal multiplicarValor = Convert.ToDecimal(this.Multiplica.Value);
-                SqlCommand command = new SqlCommand(str2, connection);
+                SqlCommand command = new SqlCommand(insertPlato, connection);
                 command.Parameters.Add(new SqlParameter("@Plato", this.NombrePlato.Text.Trim()));
                 command.Parameters.Add(new SqlParameter("@Ingredientes", this.IngredientesBox));
                 command.Parameters.Add(new SqlParameter("@Tanto", this.radioButton1.Checked));
                 command.Parameters.Add(new SqlParameter("@Multiplicar", this.radioButton2.Checked));
                 command.Parameters.Add(new SqlParameter("@TantoValor", this.TantoporCiento.Value));
-                command.Parameters.Add(new SqlParameter("@MultiplicarValor", multiplicarValor));
+                command.Parameters.Add(new SqlParameter("@MultiplicarValor", this.Multiplica.Value));
                 command.Parameters.Add(new SqlParameter("@Raciones", this.TotalRacione.Value));
                 command.Parameters.Add(new SqlParameter("@Material", this.TipodePlato.Text));
                 try { command.ExecuteNonQuery(); }
                 finally { connection.Close(); }
-                string str3 = "SELECT * FROM Table2 WHERE Plato = @Plato";
+                string selectPlato = "SELECT * FROM Table2 WHERE Plato = @Plato";
                 DataTable dataTable = new DataTable();
-                SqlDataAdapter adapter = new SqlDataAdapter(str3, connectionString);
+                SqlDataAdapter adapter = new SqlDataAdapter(selectPlato, connectionString);
                 adapter.SelectCommand.Parameters.Add(new SqlParameter("@Plato", this.NombrePlato.Text.Trim()));
                 adapter.Fill(dataTable);
-                new BindingSource().DataSource = dataTable;
                 adapter.Fill(dataTable);
                 // The Existe check before the insert leaves one row with this name, so Rows[0]
                 // holds the new Id; Convert.ToInt16 throws once the Id is past 32767.
-                string strnum = dataTable.Rows[0]["Id"].ToString();
-                int num = Convert.ToInt16(strnum);
-                string str5 = "INSERT INTO Table4 (Id,Cantidades,Medidas,Ingrediente) VALUES (@Id,@Cantidades,@Medidas,@Ingrediente)";
+                int id = Convert.ToInt16(dataTable.Rows[0]["Id"].ToString());
+                string insertIngrediente = "INSERT INTO Table4 (Id,Cantidades,Medidas,Ingrediente) VALUES (@Id,@Cantidades,@Medidas,@Ingrediente)";
                 SqlConnection connection2 = new SqlConnection();
                 connection2.ConnectionString = connectionString;
                 for (int i = 0; i < this.listView1.Items.Count; i++)
                 {
                     connection2.Open();
-                    SqlCommand command2 = new SqlCommand(str5, connection2);
-                    string text = this.listView1.Items[i].SubItems[0].Text.Trim();
-                    string str7 = this.listView1.Items[i].SubItems[1].Text.Trim();
-                    decimal num3 = new decimal(0);
+                    SqlCommand command2 = new SqlCommand(insertIngrediente, connection2);
+                    string textoCantidad = this.listView1.Items[i].SubItems[0].Text.Trim();
+                    string medida = this.listView1.Items[i].SubItems[1].Text.Trim();
                     // Quantities are parsed with the current culture, the same one the list cell
                     // was typed in.
-                    num3 = Convert.ToDecimal(text);
-                    string str8 = num3.ToString("##.##,##");
-                    num3 = Convert.ToDecimal(str8);
-                    string str9 = this.listView1.Items[i].SubItems[2].Text.Trim();
-                    command2.Parameters.Add(new SqlParameter("@Id", num));
-                    command2.Parameters.Add(new SqlParameter("@Cantidades", num3));
-                    command2.Parameters.Add(new SqlParameter("@Medidas", str7));
-                    command2.Parameters.Add(new SqlParameter("@Ingrediente", str9));
+                    decimal cantidad = Convert.ToDecimal(textoCantidad);
+                    string formato = cantidad.ToString("##.##,##");
+                    cantidad = Convert.ToDecimal(formato);
+                    string ingrediente = this.listView1.Items[i].SubItems[2].Text.Trim();
+                    command2.Parameters.Add(new SqlParameter("@Id", id));
+                    command2.Parameters.Add(new SqlParameter("@Cantidades", cantidad));
+                    command2.Parameters.Add(new SqlParameter("@Medidas", medida));
+                    command2.Parameters.Add(new SqlParameter("@Ingrediente", ingrediente));
                     try { command2.ExecuteNonQuery(); }
                     finally { connection2.Close(); }
                 }
@@ -832,25 +820,19 @@ namespace solvotro
         /// </summary>
         private void GuardaVentana()
         {
-            RegistryKey currentUser = Microsoft.Win32.Registry.CurrentUser;
-            currentUser = currentUser.CreateSubKey(@"Software\DalvaRix\Escandallo\Ventanas");
-            currentUser.SetValue("Plato_CurrSizeX", this.Width);
-            currentUser.SetValue("Plato_CurrSizeY", this.Height);
-            currentUser.SetValue("IVA", this.CambiaIva.Value);
-            currentUser.SetValue("AplicarIva", this.Iva.Checked);
-            currentUser.Close();
+            RegistryKey ventanas = Microsoft.Win32.Registry.CurrentUser;
+            ventanas = ventanas.CreateSubKey(@"Software\DalvaRix\Escandallo\Ventanas");
+            ventanas.SetValue("Plato_CurrSizeX", this.Width);
+            ventanas.SetValue("Plato_CurrSizeY", this.Height);
+            ventanas.SetValue("IVA", this.CambiaIva.Value);
+            ventanas.SetValue("AplicarIva", this.Iva.Checked);
+            ventanas.Close();
         }
 
         private void glassButton1_Click(object sender, EventArgs e)
         {
             SoundPlayer player = new SoundPlayer(Properties.Resources.recycle);
             ListView.SelectedListViewItemCollection selectedItems = this.listView1.SelectedItems;
-            string str = "";
-            // Gathers the names of the selected rows; the string is not used afterwards.
-            foreach (ListViewItem item in selectedItems)
-            {
-                str = str + item.SubItems[2].Text;
-            }
             if (selectedItems.Count != 0)
             {
                 for (int i = 0; i <= this.listView1.Items.Count; i++)
@@ -905,20 +887,20 @@ namespace solvotro
 
         private void LeerVentana()
         {
-            RegistryKey currentUser = Microsoft.Win32.Registry.CurrentUser;
-            currentUser = currentUser.CreateSubKey(@"Software\DalvaRix\Escandallo\Ventanas");
+            RegistryKey ventanas = Microsoft.Win32.Registry.CurrentUser;
+            ventanas = ventanas.CreateSubKey(@"Software\DalvaRix\Escandallo\Ventanas");
             // A missing value reads as 0; the form's MinimumSize then keeps the window at least
             // 650 by 500.
-            this.Width = Math.Min(Math.Max(Convert.ToInt16(currentUser.GetValue("Plato_CurrSizeX")), MinimumSize.Width), MaximumSize.Width);
-            this.Height = Math.Min(Math.Max(Convert.ToInt16(currentUser.GetValue("Plato_CurrSizeY")), MinimumSize.Height), MaximumSize.Height);
-            this.panel1.AutoScroll = Convert.ToBoolean(currentUser.GetValue("Deslizar"));
-            this.checkBox1.Checked = Convert.ToBoolean(currentUser.GetValue("Deslizar"));
+            this.Width = Math.Min(Math.Max(Convert.ToInt16(ventanas.GetValue("Plato_CurrSizeX")), MinimumSize.Width), MaximumSize.Width);
+            this.Height = Math.Min(Math.Max(Convert.ToInt16(ventanas.GetValue("Plato_CurrSizeY")), MinimumSize.Height), MaximumSize.Height);
+            this.panel1.AutoScroll = Convert.ToBoolean(ventanas.GetValue("Deslizar"));
+            this.checkBox1.Checked = Convert.ToBoolean(ventanas.GetValue("Deslizar"));
             // A missing IVA value reads as 0. The value was stored as text and is parsed back as a
             // whole number.
-            this.CambiaIva.Value = Convert.ToInt16(currentUser.GetValue("IVA"));
+            this.CambiaIva.Value = Convert.ToInt16(ventanas.GetValue("IVA"));
             // Setting Checked in code does not raise Click, so Calcular does not run here.
-            this.Iva.Checked = Convert.ToBoolean(currentUser.GetValue("AplicarIva"));
-            currentUser.Close();
+            this.Iva.Checked = Convert.ToBoolean(ventanas.GetValue("AplicarIva"));
+            ventanas.Close();
         }
 
         private void Multiplica_ValueChanged(object sender, EventArgs e)
@@ -974,7 +956,7 @@ namespace solvotro
         /// Loads all of Table2 and matches the name exactly through BindingSource.Find; the warning
         /// is shown here, so callers only branch on the result.
         /// </summary>
-        private bool Existe(string g)
+        private bool Existe(string nombre)
         {
             string connectionString = Properties.Settings.Default.escandalloConnectionString;
             string selectCommand = "SELECT * FROM Table2";
@@ -983,7 +965,7 @@ namespace solvotro
             adapter.Fill(dataTable);
             BindingSource source = new BindingSource();
             source.DataSource = dataTable;
-            if (source.Find("Plato", g) != -1)
+            if (source.Find("Plato", nombre) != -1)
             {
                 MessageBox.Show("Existe un Plato Identico en la Base de Datos...");
                 return true;
