@@ -113,7 +113,7 @@ namespace solvotro
 			// The price is formatted and parsed back in the current culture, so both steps must
 			// keep the same culture. This happens before the zero check, which tests the unrounded
 			// value.
-			string CoinCode = Precio.ToString("##.##,##");
+			string FormatoPrecio = Precio.ToString("##.##,##");
 			
 			if (Precio == 0 || Precio < 0)
 			{
@@ -121,7 +121,7 @@ namespace solvotro
 				return;
 			}
 			
-			Precio = Convert.ToDecimal(CoinCode);
+			Precio = Convert.ToDecimal(FormatoPrecio);
 			decimal VCantidad = Convert.ToDecimal(Cantidad.Text);
 			decimal FinalPrecio = 0;
 			// A quantity of 0 counts as 1, so the price is stored unchanged. Every other quantity
@@ -130,7 +130,6 @@ namespace solvotro
 			{VCantidad = 1;}
 			// Divide el precio por la cantidad, sea inferior a uno o no.
 			FinalPrecio = Precio / VCantidad;
-			decimal VFinalPrecio = FinalPrecio;
 			// The name is compared trimmed, as it is stored.
 			if (Existe(ProductoText.Text.Trim()) == true)
 			{
@@ -148,11 +147,11 @@ namespace solvotro
 			SqlCommand SqlSave = new SqlCommand(SqlParam, SqlConector);
 			SqlSave.Parameters.Add(new SqlParameter("@Producto", ProductoText.Text.Trim()));
 			SqlSave.Parameters.Add(new SqlParameter("@Medidas", MedidasCombo.Text));
-			SqlSave.Parameters.Add(new SqlParameter("@Precio", VFinalPrecio));
+			SqlSave.Parameters.Add(new SqlParameter("@Precio", FinalPrecio));
 			SqlSave.ExecuteNonQuery();
 			SqlConector.Close();
 
-			string Formato = VFinalPrecio.ToString("0.00" + Moneda, System.Globalization.CultureInfo.InvariantCulture);
+			string Formato = FinalPrecio.ToString("0.00" + Moneda, System.Globalization.CultureInfo.InvariantCulture);
 			ListViewItem lvi;
 			lvi = new ListViewItem(new string[] { ProductoText.Text, MedidasCombo.Text, Formato }, -1, Color.Empty, Color.White, null);
 			listView1.Items.AddRange(new ListViewItem[] { lvi });
@@ -193,8 +192,6 @@ namespace solvotro
 			DataTable DT = new DataTable();
 			Sql = new SqlDataAdapter(SqlParam, SqlConex);
 			Sql.Fill(DT);
-			BindingSource Source = new BindingSource();
-			Source.DataSource = DT;
 			int Registros = DT.Rows.Count;
 			
 			// Sale si 0 registros
@@ -229,7 +226,7 @@ namespace solvotro
 			if (VerSeleccion == 0)
 			{LE.Close();}
 		}
-		bool Existe(string g)
+		bool Existe(string nombre)
 		{
 			string SqlConex = Properties.Settings.Default.escandalloConnectionString;
 			string SqlParam = "SELECT * FROM Table1";
@@ -241,7 +238,7 @@ namespace solvotro
 			Source.DataSource = DT;
 			// Find returns -1 when no row matches, so any index of 0 or more means the name
 			// already exists.
-			int Registros = Source.Find("Producto", g);
+			int Registros = Source.Find("Producto", nombre);
 			if (Registros >= 0)
 			{
 				MessageBox.Show("Existe un Campo Identico en la Base de Datos...");
@@ -255,7 +252,6 @@ namespace solvotro
 			VerSeleccion = 1;
 			string Producto = "";
 			string Medida = "";
-			string Precio = "";
 			// Obetener datos de linea
 			int Posicion = 0; // Posicion del item en la lista 
 			int HOrden = 0;
@@ -270,7 +266,6 @@ namespace solvotro
 			{
 				Producto += SelItem.SubItems[0].Text;
 				Medida += SelItem.SubItems[1].Text;
-				Precio += SelItem.SubItems[2].Text;
 			}
 			
 			if (SelecionItems.Count == 0)
@@ -285,13 +280,11 @@ namespace solvotro
 			Sql = new SqlDataAdapter(QSql, SqlConex);
 			Sql.SelectCommand.Parameters.Add(new SqlParameter("@Producto", Producto));
 			Sql.Fill(DT);
-			BindingSource Source = new BindingSource();
-			Source.DataSource = DT;
 			// The list cell holds the price with the currency suffix, for example "2.50 €", which
 			// cannot be parsed back, so the stored price is read again from the table by name.
-			string PrecioText = DT.Rows[0]["Precio"].ToString();
-			Decimal CoinDecimal = Convert.ToDecimal(PrecioText);
-			PrecioText = CoinDecimal.ToString("##.###,##");
+			string TextoPrecio = DT.Rows[0]["Precio"].ToString();
+			Decimal CoinDecimal = Convert.ToDecimal(TextoPrecio);
+			TextoPrecio = CoinDecimal.ToString("##.###,##");
 			// Formulario mod
 
 
@@ -300,7 +293,7 @@ namespace solvotro
 			Cambiar cm = new Cambiar(Producto);
 			cm.TProducto = Producto;
 			cm.TMedidas = Medida;
-			cm.TPrecio = PrecioText;
+			cm.TPrecio = TextoPrecio;
 			cm.ShowDialog();
 			// When the dialog is cancelled, nothing is written.
 			if (cm.Anulado == true) { this.Focus(); return;}
@@ -313,7 +306,6 @@ namespace solvotro
 			Decimal NTPrecio = Convert.ToDecimal(TPrecio);
 			string FormatoPrecio = NTPrecio.ToString("##.##,##");
 			NTPrecio = Convert.ToDecimal(FormatoPrecio);
-			Double coin = Convert.ToDouble(FormatoPrecio);
 			// The old row is deleted before the new one is inserted, so an edit that keeps the
 			// same name leaves one row, not two. The two commands share one transaction, so if the
 			// insert throws, the delete is rolled back and the ingredient stays as it was.
@@ -347,8 +339,6 @@ namespace solvotro
 			SqlMapa = new SqlDataAdapter(sqlA, SqlConex);
 			SqlMapa.SelectCommand.Parameters.Add(new SqlParameter("@Ingrediente", Producto));
 			SqlMapa.Fill(DR);
-			BindingSource bra = new BindingSource();
-			bra.DataSource = DR;
 			
 			// Each pass runs the same UPDATE over every recipe row with the old name. The first
 			// pass renames them all, and later passes match nothing.
@@ -391,14 +381,10 @@ namespace solvotro
 		private void Borrar_Click(object sender, EventArgs e)
 		{
 			string Producto = "";
-			string Medida = "";
-			string Precio = "";
 			ListView.SelectedListViewItemCollection SelecionItems = this.listView1.SelectedItems;
 			foreach (ListViewItem SelItem in SelecionItems)
 			{
 				Producto += SelItem.SubItems[0].Text;
-				Medida += SelItem.SubItems[1].Text;
-				Precio += SelItem.SubItems[2].Text;
 			}
 			
 			if (SelecionItems.Count == 0)
@@ -412,13 +398,13 @@ namespace solvotro
             SqlMapa = new SqlDataAdapter(sqlA, SqlConex);
             SqlMapa.SelectCommand.Parameters.Add(new SqlParameter("@Ingrediente", Producto));
             SqlMapa.Fill(DR);
-            BindingSource bra = new BindingSource();
-            bra.DataSource = DR;
+            BindingSource Usos = new BindingSource();
+            Usos.DataSource = DR;
 
             // An ingredient used in any Table4 row cannot be deleted. The count shown is the
             // number of matching rows.
-            if(bra.Count > 0){
-            MessageBox.Show("No puede borrar un ingrediente que esta siendo\nusado en "+bra.Count.ToString()+ " plato/s...\n\nEscoge modificar ingrediente para visualizar en que\nplatos esta siendo usado.", "El Ingrediente esta siendo usado ( "+Producto+ @" )", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+            if(Usos.Count > 0){
+            MessageBox.Show("No puede borrar un ingrediente que esta siendo\nusado en "+Usos.Count.ToString()+ " plato/s...\n\nEscoge modificar ingrediente para visualizar en que\nplatos esta siendo usado.", "El Ingrediente esta siendo usado ( "+Producto+ @" )", MessageBoxButtons.OK, MessageBoxIcon.Hand);
             return;
             }
 			// Borrado de filas bajo confirmacion.
@@ -457,11 +443,11 @@ namespace solvotro
 
 		private void button4_Click(object sender, EventArgs e)
 		{
-			int hg = 100;
-			Lecturas LE = new Lecturas(hg);
+			int Total = 100;
+			Lecturas LE = new Lecturas(Total);
 			LE.Show();
 			LE.TProceso=0;
-			for (int i = 0; i < hg; i++)
+			for (int i = 0; i < Total; i++)
 			{
 				LE.TProceso = i;
 				LE.TProducto=i.ToString();LE.Update();
@@ -577,7 +563,7 @@ namespace solvotro
 				MP.Play();
 			}
 			decimal Precio = Convert.ToDecimal(PrecioText.Text);
-			string CoinCode = Precio.ToString("##.##,##");
+			string FormatoPrecio = Precio.ToString("##.##,##");
 			
 			if (Precio == 0 || Precio < 0)
 			{
@@ -585,14 +571,13 @@ namespace solvotro
 				return;
 			}
 			
-			Precio = Convert.ToDecimal(CoinCode);
+			Precio = Convert.ToDecimal(FormatoPrecio);
 			decimal VCantidad = Convert.ToDecimal(Cantidad.Text);
 			decimal FinalPrecio = 0;
 			if (VCantidad == 0)
 			{VCantidad = 1;}
 			// Divide el precio por la cantidad, sea inferior a uno o no.
 			FinalPrecio = Precio / VCantidad;
-			decimal VFinalPrecio = FinalPrecio;
 			if (Existe(ProductoText.Text.Trim()) == true)
 			{
 				// Salgo No inserta ya existe el Registro.
@@ -607,10 +592,10 @@ namespace solvotro
 			SqlCommand SqlSave = new SqlCommand(SqlParam, SqlConector);
 			SqlSave.Parameters.Add(new SqlParameter("@Producto", ProductoText.Text.Trim()));
 			SqlSave.Parameters.Add(new SqlParameter("@Medidas", MedidasCombo.Text));
-			SqlSave.Parameters.Add(new SqlParameter("@Precio", VFinalPrecio));
+			SqlSave.Parameters.Add(new SqlParameter("@Precio", FinalPrecio));
 			SqlSave.ExecuteNonQuery();
 			SqlConector.Close();
-			string Formato = VFinalPrecio.ToString("0.00" + Moneda, System.Globalization.CultureInfo.InvariantCulture);
+			string Formato = FinalPrecio.ToString("0.00" + Moneda, System.Globalization.CultureInfo.InvariantCulture);
 			ListViewItem lvi;
 			lvi = new ListViewItem(new string[] { ProductoText.Text, MedidasCombo.Text, Formato }, -1, Color.Empty,Color.White, null);
 			listView1.Items.AddRange(new ListViewItem[] { lvi });
