@@ -264,8 +264,6 @@ namespace solvotro
 			DataTable dt = new DataTable();
 			da = new SqlDataAdapter(str_sql, str_conexion);
 			da.Fill(dt);			
-			BindingSource bs = new BindingSource();
-			bs.DataSource = dt;
 			// The grid is bound straight to the fresh table. AutoGenerateColumns is off, so only
 			// the Materiales column is shown.
 			dataGridView1.DataSource = dt;	
@@ -299,7 +297,7 @@ namespace solvotro
 			NombreGrupo.Focus();
 		}
 		
-		bool Existe(string m)
+		bool Existe(string nombre)
 		{
             string str_conexion = Properties.Settings.Default.escandalloConnectionString;
 			string str_sql=("SELECT * FROM Table3");
@@ -313,7 +311,7 @@ namespace solvotro
 						
 			// Existe shows its own message when the name is found, so callers just return without
 			// a further warning.
-			if (bs.Find("Materiales",m) != -1)
+			if (bs.Find("Materiales",nombre) != -1)
 			{
 				System.Windows.Forms.MessageBox.Show("Existe un Grupo Identico en la Base de Datos...");
 				return true;
@@ -344,8 +342,8 @@ namespace solvotro
 			int cr =  dataGridView1.CurrentRow.Index;
 			// Cells[0] is the only grid column, bound to Materiales, so the group name itself
 			// serves as the key for the delete and the update.
-			String Index= dataGridView1.Rows[cr].Cells[0].Value.ToString();
-			if (Index == "")
+			String Grupo= dataGridView1.Rows[cr].Cells[0].Value.ToString();
+			if (Grupo == "")
 			{
 				return;
 			}
@@ -354,7 +352,7 @@ namespace solvotro
 			string str_sql2 = "SELECT * FROM Table2 WHERE Material = @Material";
 			DataTable dt2 = new DataTable();
 			da = new SqlDataAdapter(str_sql2, str_conexion);
-			da.SelectCommand.Parameters.AddWithValue("@Material", Index);
+			da.SelectCommand.Parameters.AddWithValue("@Material", Grupo);
 			da.Fill(dt2);
 			BindingSource bs2 = new BindingSource();
 			bs2.DataSource = dt2;		
@@ -362,7 +360,7 @@ namespace solvotro
 			if (bs2.Count > 0)
 			{
 			   MessageBox.Show("No puede borrar un Material que esta siendo\nusado en " + bs2.Count.ToString() + " plato/s...\n",
-			   "El Meterial esta siendo usado ( "+Index+" )",MessageBoxButtons.OK,MessageBoxIcon.Hand);
+			   "El Meterial esta siendo usado ( "+Grupo+" )",MessageBoxButtons.OK,MessageBoxIcon.Hand);
 				return;
 			}		
 			
@@ -371,10 +369,10 @@ namespace solvotro
 			cnn.ConnectionString = str_conexion;
 			cnn.Open();
             SqlCommand objCMD = new SqlCommand(Delete, cnn);
-            objCMD.Parameters.AddWithValue("@Materiales", Index);
+            objCMD.Parameters.AddWithValue("@Materiales", Grupo);
             // Button2 makes Cancel the default, so pressing Enter does not delete. The connection
             // is already open and is closed whichever button is chosen.
-            DialogResult cuadroMensaje = System.Windows.Forms.MessageBox.Show("Esta seguro de querer borrar el producto de la base de datos...?\n"+Index+"", 
+            DialogResult cuadroMensaje = System.Windows.Forms.MessageBox.Show("Esta seguro de querer borrar el producto de la base de datos...?\n"+Grupo+"", 
 			"Borrar campo...", 
 			System.Windows.Forms.MessageBoxButtons.OKCancel, 
 			System.Windows.Forms.MessageBoxIcon.Warning, 
@@ -422,18 +420,18 @@ namespace solvotro
 			}
 			
 			int cr =  dataGridView1.CurrentRow.Index;
-			String Index= dataGridView1.Rows[cr].Cells[0].Value.ToString();
+			String Grupo= dataGridView1.Rows[cr].Cells[0].Value.ToString();
 			
 			
-			CambiarPlato X = new CambiarPlato();
-			X.TProducto = Index;
-			X.ShowDialog();
-			// When X.Anulado is set, nothing is written to either table.
-			if (X.Anulado) 
+			CambiarPlato Cambio = new CambiarPlato();
+			Cambio.TProducto = Grupo;
+			Cambio.ShowDialog();
+			// When Cambio.Anulado is set, nothing is written to either table.
+			if (Cambio.Anulado) 
 			{
 				return;
 			}	
-			string INuevo = X.TProducto;
+			string INuevo = Cambio.TProducto;
 			
 			if(Existe(INuevo))
 			{
@@ -442,7 +440,7 @@ namespace solvotro
 
 
 			// The group row is renamed first, then the dishes in Table2 are moved to the new name.
-			// Both statements match on the old name in Index, and Existe must pass first or
+			// Both statements match on the old name in Grupo, and Existe must pass first or
 			// neither table changes.
 			string Sql = "UPDATE Table3 SET Materiales = @Nuevo  WHERE Materiales = @Anterior";
             SqlConnection cnn = new SqlConnection();
@@ -450,7 +448,7 @@ namespace solvotro
 		    cnn.Open();
 		    SqlCommand objCMD = new SqlCommand(Sql, cnn);
 		    objCMD.Parameters.AddWithValue("@Nuevo", INuevo);
-		    objCMD.Parameters.AddWithValue("@Anterior", Index);
+		    objCMD.Parameters.AddWithValue("@Anterior", Grupo);
 		    try { objCMD.ExecuteNonQuery(); }
 			finally { cnn.Close(); }
 			
@@ -460,23 +458,20 @@ namespace solvotro
 		    string Sql2 = "UPDATE Table2 SET Material = @Nuevo  WHERE Material = @Anterior";
 		    DataTable dt22 = new DataTable();
 		    da = new SqlDataAdapter(str_sql22, str_conexion);
-		    da.SelectCommand.Parameters.AddWithValue("@Material", Index);
+		    da.SelectCommand.Parameters.AddWithValue("@Material", Grupo);
 		    da.Fill(dt22);			
-		    BindingSource bs22 = new BindingSource();
-		    bs22.DataSource = dt22;	
 		    // The UPDATE matches every Table2 row holding the old name, and the loop runs once per
 		    // such row; with no dish using the group it runs zero times and Table2 is left as it
 		    // was.
 		    int cr22 = dt22.Rows.Count;
 		    for (int ix = 0 ; ix < cr22 ; ix++) 
 		    {
-			    string nmx = dt22.Rows[ix]["Material"].ToString();
 			    SqlConnection cnn22 = new SqlConnection();
         		cnn22.ConnectionString = str_conexion;
 			    cnn22.Open();
 			    SqlCommand objCMD22 = new SqlCommand(Sql2, cnn22);
 			    objCMD22.Parameters.AddWithValue("@Nuevo", INuevo);
-			    objCMD22.Parameters.AddWithValue("@Anterior", Index);
+			    objCMD22.Parameters.AddWithValue("@Anterior", Grupo);
 			    try { objCMD22.ExecuteNonQuery(); }
 			    finally { cnn22.Close(); }
 		    }
@@ -486,9 +481,9 @@ namespace solvotro
 		
 		void NombreGrupo_KeyPress(object sender, System.Windows.Forms.KeyPressEventArgs e)
 		{
-			// Enter (char 13) adds the group. Handled stops the TextBox from processing the key
+			// Enter adds the group. Handled stops the TextBox from processing the key
 			// itself.
-			if (e.KeyChar == (char)13) 
+			if (e.KeyChar == '\r') 
 			{
 				e.Handled = true;
 			  	ValidarKey();
