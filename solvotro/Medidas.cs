@@ -58,8 +58,6 @@ namespace solvotro
             // returns whatever rows match that value.
             dataadapter.SelectCommand.Parameters.AddWithValue("@Producto", ProductoFinal ?? "");
             dataadapter.Fill(dt);
-            BindingSource bindingsource = new BindingSource();
-            bindingsource.DataSource = dt;
             int numrows;
 
             numrows = dt.Rows.Count;
@@ -477,12 +475,12 @@ namespace solvotro
         }
 
         /// <summary>
-        /// Only Enter (character 13) is intercepted. Marking it handled stops the TextBox's default
+        /// Only Enter is intercepted. Marking it handled stops the TextBox's default
         /// processing of the key before validating.
         /// </summary>
         private void Cantidades_KeyPress(object sender, KeyPressEventArgs e)
         {
-            if (e.KeyChar == (char)13)
+            if (e.KeyChar == '\r')
             {
                 e.Handled = true;
                 ValidarKey();
