@@ -38,13 +38,13 @@ namespace solvotro
 		/// <summary>
 		/// Dish name used as the Plato key in every lookup.
 		/// </summary>
-		private string Productos = "";
+		private string NombrePlato = "";
 
-		public Reporte2(string producto)
+		public Reporte2(string plato)
 		{
-			// The name is trimmed so it matches the Plato column exactly. A null producto throws
+			// The name is trimmed so it matches the Plato column exactly. A null plato throws
 			// NullReferenceException here.
-			Productos = producto.Trim();
+			NombrePlato = plato.Trim();
 			InitializeComponent();
 		}
 
@@ -216,7 +216,7 @@ namespace solvotro
             DataTable tabla = new DataTable();
             dataAdapter = new SqlDataAdapter(SQL, conn);
             // The dish name is passed as a parameter, so quotes in a name do not alter the query.
-            dataAdapter.SelectCommand.Parameters.Add(new SqlParameter("@Plato", this.Productos));
+            dataAdapter.SelectCommand.Parameters.Add(new SqlParameter("@Plato", this.NombrePlato));
             dataAdapter.Fill(tabla);
             BindingSource dateBindingSource = new BindingSource();
             dateBindingSource.DataSource = tabla;
@@ -231,9 +231,9 @@ namespace solvotro
 
             // Only the first row is used when several dishes share the name. Convert.ToInt16
             // throws if Id is not whole-number text or lies outside -32768..32767.
-            int p = System.Convert.ToInt16(tabla.Rows[0]["Id"].ToString());
+            int id = System.Convert.ToInt16(tabla.Rows[0]["Id"].ToString());
 
-            string SQL6 = "SELECT * FROM Table5 WHERE Id = '" + p + "'";
+            string SQL6 = "SELECT * FROM Table5 WHERE Id = '" + id + "'";
             SqlDataAdapter oDataAdapter6;
             DataTable oDataTable6 = new DataTable();
             oDataAdapter6 = new SqlDataAdapter(SQL6, conn);
@@ -244,16 +244,16 @@ namespace solvotro
 
             RichTextBox m_EditRichTextBox = new RichTextBox();
 
-            string g = "";
-            string rt = "";
+            string elaboracion = "";
+            string elaboracionRtf = "";
             string temporadas = "";
 
-            // A missing Table5 row (Rows[0] out of range) throws here and is swallowed, leaving rt
+            // A missing Table5 row (Rows[0] out of range) throws here and is swallowed, leaving elaboracionRtf
             // and temporadas empty. A DBNull season flag counts as not set. For example, with
             // Primavera and Otoño true the seasons text is " Primavera \n Otoño \n".
             try
             {
-                rt = oDataTable6.Rows[0]["Elaboracion"].ToString();
+                elaboracionRtf = oDataTable6.Rows[0]["Elaboracion"].ToString();
                 if (oDataTable6.Rows[0]["Primavera"].Equals(true))
                 {
                     temporadas += " Primavera \n";
@@ -276,7 +276,7 @@ namespace solvotro
 
             }
 
-            string SQL7 = "SELECT * FROM Table2 WHERE Id = '" + p + "'";
+            string SQL7 = "SELECT * FROM Table2 WHERE Id = '" + id + "'";
             SqlDataAdapter dataAdapter7;
             DataTable tabla7 = new DataTable();
             dataAdapter7 = new SqlDataAdapter(SQL7, conn);
@@ -292,31 +292,31 @@ namespace solvotro
 
             // The plain text is set first so the box still holds the raw value if the RTF load
             // fails.
-            m_EditRichTextBox.Text = rt;
+            m_EditRichTextBox.Text = elaboracionRtf;
             try
             {
                 // Setting Rtf throws ArgumentException when the text is not valid RTF. The catch
                 // then keeps the stored text unchanged as the preparation.
-                m_EditRichTextBox.Rtf = rt;
-                g = m_EditRichTextBox.Text;
+                m_EditRichTextBox.Rtf = elaboracionRtf;
+                elaboracion = m_EditRichTextBox.Text;
             }
             catch
             {
-                m_EditRichTextBox.Text = rt;
-                g = rt;
+                m_EditRichTextBox.Text = elaboracionRtf;
+                elaboracion = elaboracionRtf;
             }
 
             // Table2 is filled by dish name and Table5 by Id. Both back named report data sources,
             // so they must be filled before RefreshReport.
             this.Table7TableAdapter.Fill(this.escandalloDataSet1.Table7);
-            this.Table2TableAdapter.Fill(this.escandalloDataSet1.Table2, this.Productos);
-            this.Table5TableAdapter.Fill(this.escandalloDataSet1.Table5, Convert.ToInt16(p));
+            this.Table2TableAdapter.Fill(this.escandalloDataSet1.Table2, this.NombrePlato);
+            this.Table5TableAdapter.Fill(this.escandalloDataSet1.Table5, Convert.ToInt16(id));
 
             string url = "http://msdn.microsoft.com/vs2005/rss.xml";
             Uri uri = new Uri(url);
             // The plain preparation text, the ingredient list and the season list go to
             // FeedReader. Its ChannelInfo2 feeds the "solvotro_ChannelInfo2" report data source.
-            FeedReader feedReader = new FeedReader(uri, g, ingredientes2, temporadas);
+            FeedReader feedReader = new FeedReader(uri, elaboracion, ingredientes2, temporadas);
             feedReader.Load();
             this.ChannelInfo2BindingSource.DataSource = feedReader.ChannelInfo2;
 
@@ -344,7 +344,7 @@ namespace solvotro
             string SQL4 = "SELECT * FROM Table2 WHERE Plato = @Plato";
             string conn = Properties.Settings.Default.escandalloConnectionString;
             SqlDataAdapter dataAdapter = new SqlDataAdapter(SQL4, conn);
-            dataAdapter.SelectCommand.Parameters.Add(new SqlParameter("@Plato", this.Productos));
+            dataAdapter.SelectCommand.Parameters.Add(new SqlParameter("@Plato", this.NombrePlato));
             DataTable tabla = new DataTable();
             dataAdapter.Fill(tabla);
             BindingSource dateBindingSource = new BindingSource();
@@ -356,10 +356,10 @@ namespace solvotro
                 return;
             }
 
-            int p = System.Convert.ToInt16(tabla.Rows[0]["Id"].ToString());
-            MessageBox.Show(p.ToString());
+            int id = System.Convert.ToInt16(tabla.Rows[0]["Id"].ToString());
+            MessageBox.Show(id.ToString());
 
-            string SQL6 = "SELECT * FROM Table5 WHERE Id = '" + p + "'";
+            string SQL6 = "SELECT * FROM Table5 WHERE Id = '" + id + "'";
             SqlDataAdapter oDataAdapter6;
             DataTable oDataTable6 = new DataTable();
             oDataAdapter6 = new SqlDataAdapter(SQL6, conn);
@@ -381,30 +381,30 @@ namespace solvotro
 
             RichTextBox m_EditRichTextBox = new RichTextBox();
 
-            string g = "";
-            string rt = "";
+            string elaboracion = "";
+            string elaboracionRtf = "";
 
             try
             {
-                rt = oDataTable6.Rows[0]["Elaboracion"].ToString();
+                elaboracionRtf = oDataTable6.Rows[0]["Elaboracion"].ToString();
             }
             catch
             {
 
             }
 
-            m_EditRichTextBox.Text = rt;
+            m_EditRichTextBox.Text = elaboracionRtf;
             try
             {
-                m_EditRichTextBox.Rtf = rt;
-                g = m_EditRichTextBox.Text;
+                m_EditRichTextBox.Rtf = elaboracionRtf;
+                elaboracion = m_EditRichTextBox.Text;
             }
             catch
             {
-                m_EditRichTextBox.Text = rt;
-                g = rt;
+                m_EditRichTextBox.Text = elaboracionRtf;
+                elaboracion = elaboracionRtf;
             }
-            MessageBox.Show(g);
+            MessageBox.Show(elaboracion);
 
             string q = "INSERT INTO Table7 (Id,Proveedores) VALUES (@Id,@Proveedores)";
 
@@ -439,8 +439,8 @@ namespace solvotro
             }
 
             this.Table7TableAdapter.Fill(this.escandalloDataSet1.Table7);
-            this.Table2TableAdapter.Fill(this.escandalloDataSet1.Table2, this.Productos);
-            this.Table5TableAdapter.Fill(this.escandalloDataSet1.Table5, Convert.ToInt16(p));
+            this.Table2TableAdapter.Fill(this.escandalloDataSet1.Table2, this.NombrePlato);
+            this.Table5TableAdapter.Fill(this.escandalloDataSet1.Table5, Convert.ToInt16(id));
         }
 
         /// <summary>
@@ -451,7 +451,7 @@ namespace solvotro
             string SQL4 = "SELECT * FROM Table2 WHERE Plato = @Plato";
             string conn = Properties.Settings.Default.escandalloConnectionString;
             SqlDataAdapter dataAdapter = new SqlDataAdapter(SQL4, conn);
-            dataAdapter.SelectCommand.Parameters.Add(new SqlParameter("@Plato", this.Productos));
+            dataAdapter.SelectCommand.Parameters.Add(new SqlParameter("@Plato", this.NombrePlato));
             DataTable tabla = new DataTable();
             dataAdapter.Fill(tabla);
             BindingSource dateBindingSource = new BindingSource();
@@ -462,11 +462,11 @@ namespace solvotro
                 return;
             }
 
-            int p = System.Convert.ToInt16(tabla.Rows[0]["Id"].ToString());
-            MessageBox.Show(p.ToString());
+            int id = System.Convert.ToInt16(tabla.Rows[0]["Id"].ToString());
+            MessageBox.Show(id.ToString());
 	
 
-            string SQL6 = "SELECT * FROM Table5 WHERE Id = '" + p + "'";
+            string SQL6 = "SELECT * FROM Table5 WHERE Id = '" + id + "'";
             SqlDataAdapter oDataAdapter6;
             DataTable oDataTable6 = new DataTable();
             oDataAdapter6 = new SqlDataAdapter(SQL6, conn);
@@ -487,32 +487,32 @@ namespace solvotro
 
             RichTextBox m_EditRichTextBox = new RichTextBox();
             
-            string g = "";
+            string elaboracion = "";
 
-            string rt = "";
+            string elaboracionRtf = "";
 
             try
             {
-                rt = oDataTable6.Rows[0]["Elaboracion"].ToString();
+                elaboracionRtf = oDataTable6.Rows[0]["Elaboracion"].ToString();
             }
             catch
             {
 
             }
              
-            m_EditRichTextBox.Text = rt;
+            m_EditRichTextBox.Text = elaboracionRtf;
             try
             {
-                m_EditRichTextBox.Rtf = rt;
-                g = m_EditRichTextBox.Text;
+                m_EditRichTextBox.Rtf = elaboracionRtf;
+                elaboracion = m_EditRichTextBox.Text;
                
             }
             catch
             {
-                m_EditRichTextBox.Text = rt;
-                g = rt;
+                m_EditRichTextBox.Text = elaboracionRtf;
+                elaboracion = elaboracionRtf;
             }
-            MessageBox.Show(g);
+            MessageBox.Show(elaboracion);
 
             string q = "INSERT INTO Table7 (Id,Proveedores) VALUES (@Id,@Proveedores)";
 
@@ -552,11 +552,11 @@ namespace solvotro
             this.Table7TableAdapter.Fill(this.escandalloDataSet1.Table7);
 
             this.Table2TableAdapter.ClearBeforeFill = true;
-            this.Table2TableAdapter.Fill(this.escandalloDataSet1.Table2, this.Productos);
+            this.Table2TableAdapter.Fill(this.escandalloDataSet1.Table2, this.NombrePlato);
 
 
             this.Table5TableAdapter.ClearBeforeFill = true;
-            this.Table5TableAdapter.Fill(this.escandalloDataSet1.Table5, Convert.ToInt16(p));
+            this.Table5TableAdapter.Fill(this.escandalloDataSet1.Table5, Convert.ToInt16(id));
             reportViewer1.RefreshReport();
         }
 
@@ -588,7 +588,7 @@ namespace solvotro
             SqlDataAdapter dataAdapter2;
             DataTable tabla2 = new DataTable();
             dataAdapter2 = new SqlDataAdapter(SQL2, conn);
-            dataAdapter2.SelectCommand.Parameters.Add(new SqlParameter("@Plato", this.Productos));
+            dataAdapter2.SelectCommand.Parameters.Add(new SqlParameter("@Plato", this.NombrePlato));
             dataAdapter2.Fill(tabla2);
             BindingSource dateBindingSource2 = new BindingSource();
             dateBindingSource2.DataSource = tabla2;
@@ -601,10 +601,10 @@ namespace solvotro
                 return;
             }
 
-            int p = System.Convert.ToInt16(tabla2.Rows[0]["Id"].ToString());
+            int id = System.Convert.ToInt16(tabla2.Rows[0]["Id"].ToString());
 
 
-            string SQL6 = "SELECT * FROM Table5 WHERE Id = '" + p + "'";
+            string SQL6 = "SELECT * FROM Table5 WHERE Id = '" + id + "'";
             SqlDataAdapter oDataAdapter6;
             DataTable oDataTable6 = new DataTable();
             oDataAdapter6 = new SqlDataAdapter(SQL6, conn);
@@ -613,7 +613,7 @@ namespace solvotro
             BindingSource bindingSource6 = new BindingSource();
             bindingSource6.DataSource = oDataTable6;
 
-            string SQL9 = "SELECT * FROM Table5 WHERE Id = '" +p + "'";
+            string SQL9 = "SELECT * FROM Table5 WHERE Id = '" +id + "'";
             SqlDataAdapter dataAdapter9;
             DataTable tabla9 = new DataTable();
             dataAdapter9 = new SqlDataAdapter(SQL9, conn);
@@ -629,16 +629,16 @@ namespace solvotro
 
             RichTextBox m_EditRichTextBox = new RichTextBox();
 
-           string g =  "";
-           string d = "";
+           string elaboracion =  "";
+           string elaboracionRtf = "";
            
             try
             {
-                d = oDataTable6.Rows[0]["Elaboracion"].ToString();
+                elaboracionRtf = oDataTable6.Rows[0]["Elaboracion"].ToString();
             }
             catch
             {
-                // When Elaboracion cannot be read, d stays empty and the new row stores empty
+                // When Elaboracion cannot be read, elaboracionRtf stays empty and the new row stores empty
                 // text.
                 MessageBox.Show("No contiene Elaboración");
             }
@@ -646,13 +646,13 @@ namespace solvotro
             {
                 // If the stored text is not RTF, the catch keeps it as plain text, so
                 // already-plain text is saved unchanged.
-                m_EditRichTextBox.Rtf = d;
-                g = m_EditRichTextBox.Text;
+                m_EditRichTextBox.Rtf = elaboracionRtf;
+                elaboracion = m_EditRichTextBox.Text;
             }
             catch
             {
-                m_EditRichTextBox.Text = d;
-                g = m_EditRichTextBox.Text;
+                m_EditRichTextBox.Text = elaboracionRtf;
+                elaboracion = m_EditRichTextBox.Text;
             }
 
             string q = "INSERT INTO Table5 (Id,Elaboracion) VALUES (@Id,@Elaboracion)";
@@ -660,7 +660,7 @@ namespace solvotro
             // Delete then insert: the new row carries only Id and Elaboracion. Other Table5
             // columns of the deleted row, such as the season flags and Ingredientes, are not
             // written back.
-            string SQL3 = "DELETE FROM Table5 WHERE Id = '" + p + "'";
+            string SQL3 = "DELETE FROM Table5 WHERE Id = '" + id + "'";
             System.Data.SqlClient.SqlConnection objConnect2 = new System.Data.SqlClient.SqlConnection();
             objConnect2.ConnectionString = conn;
             objConnect2.Open();
@@ -678,7 +678,7 @@ namespace solvotro
             // This insert is outside any try, so a failure throws out of the method after the old
             // row has already been deleted.
             System.Data.SqlClient.SqlCommand myCommand = new System.Data.SqlClient.SqlCommand(q, objConnect2);
-            myCommand.Parameters.Add(new System.Data.SqlClient.SqlParameter("@Id", p));
+            myCommand.Parameters.Add(new System.Data.SqlClient.SqlParameter("@Id", id));
             myCommand.Parameters.Add(new System.Data.SqlClient.SqlParameter("@Elaboracion", m_EditRichTextBox.Text));
 
 
@@ -694,11 +694,11 @@ namespace solvotro
             this.Table7TableAdapter.Fill(this.escandalloDataSet1.Table7);
 
             this.Table2TableAdapter.ClearBeforeFill = true;
-            this.Table2TableAdapter.Fill(this.escandalloDataSet1.Table2, this.Productos);
+            this.Table2TableAdapter.Fill(this.escandalloDataSet1.Table2, this.NombrePlato);
 
 
             this.Table5TableAdapter.ClearBeforeFill = true;
-            this.Table5TableAdapter.Fill(this.escandalloDataSet1.Table5, Convert.ToInt16(p));
+            this.Table5TableAdapter.Fill(this.escandalloDataSet1.Table5, Convert.ToInt16(id));
 
             reportViewer1.RefreshReport();
         }
