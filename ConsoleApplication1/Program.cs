@@ -99,8 +99,8 @@ namespace ConsoleApplication1
             // The string is built as a TimeSpan "d.hh:mm:ss" text; commas are swapped for dots so
             // a decimal-comma culture still gives a parseable fraction, e.g. 1,5 becomes
             // "0.00:00:1.5". Values of 60 or more seconds do not fit this field.
-            String sFechaActual = "0.00:00:" + nSecs.ToString().Replace(",", ".");
-            TimeSpan oTiempoEsperar = TimeSpan.Parse(sFechaActual);
+            String sTiempoEsperar = "0.00:00:" + nSecs.ToString().Replace(",", ".");
+            TimeSpan oTiempoEsperar = TimeSpan.Parse(sTiempoEsperar);
             DateTime oFechaActual = DateTime.Now;
             DateTime oFechaFin = oFechaActual.Add(oTiempoEsperar);
             // Busy-waits on the clock, keeping a CPU core busy for the whole delay.
